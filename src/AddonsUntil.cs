@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using TelsaLix.util;
 using TelsaLix.httpUtil;
 using Newtonsoft.Json;
@@ -12,13 +13,6 @@ using System.Timers;
 
 namespace TelsaLix
 {
-    class AddonCategory
-    {
-        public string category { get; set; }
-        public string href { get; set; }
-        public int count { get; set; }
-        public string src { get; set; }
-    }
     
     /// <summary>
     /// 插件网站抓取接口

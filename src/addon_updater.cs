@@ -17,7 +17,7 @@ using RestSharp;
 #region DownloadToolCommon
 namespace TelsaLix
 {
-public class WebParser:AsyncUtil
+public class WebParser:util.AsyncUtil
 {
         /// <summary>
         /// 远程版本更新info信息返回

@@ -112,10 +112,8 @@ namespace TelsaLix.Local
                 bool bbb = false;
                 foreach (string s in curAddonDirs)
                 {
-                    // Keeps the text after the last backslash, so "C:\Game\AddOns\ElvUI" becomes
-                    // "ElvUI". A path with no backslash is kept whole, because LastIndexOf returns
-                    // -1 and the substring then starts at 0.
-                    string tempWow = s.Substring(s.LastIndexOf('\\') + 1);
+                    // Keeps the last part of the path, so "C:\Game\AddOns\ElvUI" becomes "ElvUI".
+                    string tempWow = Utils.GetDirName(s);
                     // Ordinal, case-sensitive comparison, so "myslot" does not match "MySlot".
                     if (ss == tempWow)
                     {

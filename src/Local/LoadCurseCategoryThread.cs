@@ -90,7 +90,7 @@ namespace TelsaLix.Local
             {
                 // 新的数据需要添加到缓存中
                 Dictionary<string, AddonObject> addonsNew
-                    = AddonsUntil.GetCurseAddons(Info.Category, out totalPageNum, Info.TagetPageNum);
+                    = AddonsUntil.GetCurseAddons(Info.Category, ref totalPageNum, Info.TagetPageNum);
                 // The cached page is already shown. The fresh result only updates the cache, not
                 // the visible list.
                 List<AddonObject> list = new List<AddonObject>();
@@ -107,7 +107,7 @@ namespace TelsaLix.Local
             {
                  // Nothing has been shown yet, so the fetched page is both displayed and cached.
                  Dictionary<string, AddonObject> addons
-                    = AddonsUntil.GetCurseAddons(Info.Category, out totalPageNum, Info.TagetPageNum);
+                    = AddonsUntil.GetCurseAddons(Info.Category, ref totalPageNum, Info.TagetPageNum);
                 lock (LoadedAddonList)
                 {
                     // 显示添加缓存内的

@@ -64,7 +64,7 @@ namespace TelsaLix.Local
                 int totalNum = 0;
                 // 新的数据需要添加到缓存中
                 Dictionary<string, AddonObject> addonsNew
-                    = AddonsUntil.QueryAddons(Info.SearchWords, out totalNum, Info.TagetPageNum);
+                    = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
                 // A failed query gives zero pages.
                 if (addonsNew == null)
@@ -98,7 +98,7 @@ namespace TelsaLix.Local
                 int totalNum = 0;
                 {
                     Dictionary<string, AddonObject> addons
-                    = AddonsUntil.QueryAddons(Info.SearchWords, out totalNum, Info.TagetPageNum);
+                    = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                     totalPageNum = 0;
                     if (addons == null)
                     {
@@ -218,7 +218,7 @@ namespace TelsaLix.Local
                 int totalNum = 0;
                 // 新的数据需要添加到缓存中
                 Dictionary<string, AddonObject> addonsNew
-                    = AddonsUntil.QueryAddons(Info.SearchWords, out totalNum, Info.TagetPageNum);
+                    = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
                 if (addonsNew == null)
                 {
@@ -253,7 +253,7 @@ namespace TelsaLix.Local
                 int totalNum = 0;
                 {
                     Dictionary<string, AddonObject> addons
-                    = AddonsUntil.QueryAddons(Info.SearchWords, out totalNum, Info.TagetPageNum);
+                    = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
                 if (addons == null)
                 {

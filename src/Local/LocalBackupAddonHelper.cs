@@ -54,7 +54,7 @@ namespace TelsaLix.Local
             if (pathList.Count >= 1)
             {
                 MainForm.LocalRevertMenuStrip.Items.Find("LocalFirstRevertItem", false)[0].Text
-                = pathList[0].Substring(pathList[0].LastIndexOf("\\") + 1);
+                = Utils.GetDirName(pathList[0]);
             }
             else
             {
@@ -67,7 +67,7 @@ namespace TelsaLix.Local
             if (pathList.Count >= 2)
             {
                 MainForm.LocalRevertMenuStrip.Items.Find("LocalSecondRevertItem", false)[0].Text
-                 = pathList[1].Substring(pathList[0].LastIndexOf("\\") + 1);
+                 = Utils.GetDirName(pathList[1]);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace TelsaLix.Local
                     foreach (var di in Directory.GetDirectories(sLocalAddonsDir))
                     {
 
-                        if (di.Substring(di.LastIndexOf('\\') + 1).Equals(d))
+                        if (Utils.GetDirName(di).Equals(d))
                         {
                             existDirs.Add(sLocalAddonsDir + "\\" + d);
                             break;
@@ -147,7 +147,7 @@ namespace TelsaLix.Local
                 {
                     foreach (var di in Directory.GetDirectories(MainForm.GetLocalAddonsDir()))
                     {
-                        if (di.Substring(di.LastIndexOf('\\') + 1).Equals(d))
+                        if (Utils.GetDirName(di).Equals(d))
                         {
                             Utils.DelectDir(di, true);
                             break;
@@ -196,7 +196,7 @@ namespace TelsaLix.Local
             {
                 foreach (string d in Directory.GetFiles(MainForm.sWowPath + "\\AddonUpdaterTemp\\AU备份"))
                 {
-                    string fn = d.Substring(d.LastIndexOf('\\') + 1);
+                    string fn = Utils.GetDirName(d);
                     // Strips the 22-character timestamp suffix. A file name shorter than that
                     // throws, and the catch ends the scan.
                     string wn = fn.Substring(0, fn.Length - 22);

@@ -41,7 +41,7 @@ namespace TelsaLix.Local
             {
                 // Keeps only the last path segment, e.g. "C:\t\x\Foo" gives "Foo". These names are
                 // the folders replaced under AddOns.
-                singleDirs.Add(fullDir.Substring(fullDir.LastIndexOf('\\') + 1));
+                singleDirs.Add(Utils.GetDirName(fullDir));
             }
             // 受影响的全路径
 
@@ -77,8 +77,7 @@ namespace TelsaLix.Local
             LocalBackupAddonHelper.DeleteAddon(singleDirs);
 
             // 获取解压文件夹
-            string path = mFullDirs[0].Substring(0,
-                mFullDirs[0].LastIndexOf('\\'));
+            string path = System.IO.Path.GetDirectoryName(mFullDirs[0]);
 
 
             // 拷贝到wow 路径

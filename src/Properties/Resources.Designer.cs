@@ -202,5 +202,14 @@ namespace TelsaLix.Properties
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static System.Drawing.Bitmap TelnotorPic
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("TelnotorPic", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -4,7 +4,7 @@ using TelsaLix.Model;
 using System.Windows.Forms;
 using TelsaLix.Curse;
 using System.Drawing;
-using AsyncUtil;
+using static TelsaLix.util.AsyncUtil;
 using ResourcePackager;
 
 namespace TelsaLix.UI

@@ -301,7 +301,7 @@ namespace TelsaLix.UI
 
                     // The confirmation text falls back to the last folder name, for example
                     // "C:\\AddOns\\Foo" gives "Foo", when no webname is known.
-                    ensureStr = info.FullDir.Substring(info.FullDir.LastIndexOf('\\') + 1);
+                    ensureStr = Utils.GetDirName(info.FullDir);
                     if (webname != null && webname.Length > 0)
                     {
                         ensureStr = webname;
@@ -680,7 +680,7 @@ namespace TelsaLix.UI
                     MainForm.sLocalScanner.pSmartIgnoreUpdateInfos.Clear();
                     foreach (DirInfo di in MainForm.sLocalScanner.GetDirInfos())
                     {
-                        string realDirname = di.fullPath.Substring(di.fullPath.LastIndexOf('\\') + 1);
+                        string realDirname = Utils.GetDirName(di.fullPath);
                         string webname = "";
                         if (di.webname != null && di.webname.Length > 0)
                         {
@@ -831,7 +831,7 @@ namespace TelsaLix.UI
 
                 LocalShowInfo info = null;
                 bool ignore = BasePackage.IsDirInfoInSmartIngoreUnLocked(dir);
-                string realDirname = dir.fullPath.Substring(dir.fullPath.LastIndexOf('\\') + 1);
+                string realDirname = Utils.GetDirName(dir.fullPath);
                 string webname = dir.webname;
                 // Same title rule as UpdateData, but dir.webname is not null-checked here.
                 if (dir.webname.Length - realDirname.Length > 2)

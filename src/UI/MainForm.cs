@@ -320,12 +320,12 @@ namespace TelsaLix.UI
         private void OpenLocalAddonBtn_Click(object sender, EventArgs e)
         {
 
-            System.Diagnostics.Process.Start("explorer.exe", MainForm.GetLocalAddonsDir());
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + MainForm.GetLocalAddonsDir() + "\"");
         }
 
         private void LocalBackUpBtn_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("explorer.exe", MainForm.GetLocalBackupsDir());
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + MainForm.GetLocalBackupsDir() + "\"");
         }
 
         private void LocalReloadBtn_Click(object sender, EventArgs e)

@@ -756,7 +756,8 @@ namespace TelsaLix.UI
             Image cacheImage = PictureCacheUtil.GetImageFromCache(src, true);
             if (cacheImage != null)
             {
-                mGrid.Rows[e.RowIndex].Cells["OLSrcImageColumn"].Value = cacheImage;
+                // Set once Rows.Add has filled the row; Mono fills it after RowsAdded.
+                mMainForm.BeginInvoke((Action)(() => mGrid.Rows[e.RowIndex].Cells["OLSrcImageColumn"].Value = cacheImage));
                 return;
             }
 
@@ -831,7 +832,7 @@ namespace TelsaLix.UI
                         if (this.mGrid.Rows.Count > imageDownload.rowIndex && imageDownload.rowIndex >= 0
                             && this.mGrid.Rows[imageDownload.rowIndex].Cells["OLAddonnameColumn"].Value.ToString().Equals(imageDownload.addonname))
                         {
-                            mGrid.Rows[imageDownload.rowIndex].Cells["OLSrcImageColumn"].Value = e.Result;
+                            mGrid.Rows[imageDownload.rowIndex].Cells["OLSrcImageColumn"].Value = Image.FromStream(new System.IO.MemoryStream(e.Result));
                         }
                     }
                     catch (ArgumentOutOfRangeException) { }

@@ -337,6 +337,7 @@ namespace TelsaLix.UI
         public void OnAppStarted(int index)
         {
             this.TryParseWeb(false);
+            new ShowRandowmPictureThread().Start(new ShowPictureCallback(mMainForm.GetRandomMainPicture()));
             mMainForm.GetFAQLabel().AutoSize = false;
             mMainForm.GetFAQLabel().Size = new System.Drawing.Size(425, 280);
             mMainForm.GetFAQLabel().Text = "有问题请及时反馈和给出建议。\r\n\r\n0.9.1特性：\r\n终于可以自动更新(test)啦！！\r\n\r\n解决搜索关键字错误的问题；解决1-2个crash；解决偶尔出现一直异常；\r\n添加图片预览；智能过滤基础插件包（爱不易，大脚，多玩，EUI）；\r\n推荐常见插件包；\r\n\r\n注意事项：\r\n360可能会误报，请放心使用；\r\n国内上午使用容易出现<异常>，老外正在晚上高峰期。";

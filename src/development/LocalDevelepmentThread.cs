@@ -77,8 +77,8 @@ namespace TelsaLix.development
                     foreach (string o in hardSearchWebnames)
                     {
                         a.WriteLine("##Dir##" + o);
-                        int page;
-                        Dictionary<string, AddonObject> dicobjWebnames = AddonsUntil.QueryAddons(o, out page);
+                        int page = 0;
+                        Dictionary<string, AddonObject> dicobjWebnames = AddonsUntil.QueryAddons(o, ref page);
                         // page is treated as the total result count; zero or a null result means
                         // nothing was found for that name.
                         if (page != 0 && dicobjWebnames != null)
@@ -95,7 +95,7 @@ namespace TelsaLix.development
                             dicobjWebnames.Clear();
                             for (int m = 2; m <= j; ++m)
                             {
-                                dicobjWebnames = AddonsUntil.QueryAddons(o, out page, m);
+                                dicobjWebnames = AddonsUntil.QueryAddons(o, ref page, m);
                                 foreach (KeyValuePair<string, AddonObject> item in dicobjWebnames)
                                 {
                                     a.WriteLine("##A##" + item.Value.webname + "##B##" + item.Value.addonname + "##C##" + item.Value.href);
@@ -125,8 +125,8 @@ namespace TelsaLix.development
                         a.WriteLine("##Dir##"+c );
                         i++;
 
-                        int page;
-                        Dictionary<string, AddonObject> dicobjWebnames = AddonsUntil.QueryAddons(c, out page);
+                        int page = 0;
+                        Dictionary<string, AddonObject> dicobjWebnames = AddonsUntil.QueryAddons(c, ref page);
                         
                         if (page != 0 && dicobjWebnames != null)
                         {
@@ -487,7 +487,7 @@ namespace TelsaLix.development
                     // not 270.
                     pagetmp = i = i + 1;
                 }
-                Dictionary<string, AddonObject> result = AddonsUntil.GetCurseAddons("/wow/addons", out page, pagetmp);
+                Dictionary<string, AddonObject> result = AddonsUntil.GetCurseAddons("/wow/addons", ref page, pagetmp);
 
                 ALog.DAndFile("page=" + (pagetmp));
                 foreach (var item in result)
@@ -537,10 +537,10 @@ namespace TelsaLix.development
 
         private void Test2Get178ToFile()
         {
-            int page;
+            int page = 0;
             for (int i = 1; i <= 75; i++)
             {
-                List<Addon178Info> result = AddonsUntil.GetAddonCnInfosFrom178(out page,i);
+                List<Addon178Info> result = AddonsUntil.GetAddonCnInfosFrom178(ref page,i);
                 if (result != null)
                 {
                     ALog.DAndFile("page=" + (i));
@@ -565,7 +565,7 @@ namespace TelsaLix.development
                     if (addon178Info != null)
                     {
                         string notsureName = null;
-                        Util178.GetWebnameFromZip(addon178Info.zipname,out notsureName);
+                        Util178.GetWebnameFromZip(addon178Info.zipname,ref notsureName);
                         string splitFix1 = Util178.GetTitleSplit(addon178Info.addonname)[0];
 
                         foreach (var addonObj in AllInfoSelector.All8_0Projs)
@@ -647,7 +647,7 @@ namespace TelsaLix.development
             int page = 0;
             // Called only to learn the total page count through page; its result list is
             // discarded.
-            AddonsUntil.GetCurseProjectAddons(out page,1,true); // get page count
+            AddonsUntil.GetCurseProjectAddons(ref page,1,true); // get page count
 
             // The first two range calls are not awaited, so they run alongside the later ones;
             // only the last two are awaited in order before the end message. Example: page = 50
@@ -671,9 +671,9 @@ namespace TelsaLix.development
 
                 for (int iPage = start; iPage <= end; iPage++)
                 {
-                    AddonsUntil.GetCurseProjectAddons(out page,1,true); // get page size
+                    AddonsUntil.GetCurseProjectAddons(ref page,1,true); // get page size
                     result.Clear();
-                    result = AddonsUntil.GetCurseProjectAddons(out page,iPage,true);
+                    result = AddonsUntil.GetCurseProjectAddons(ref page,iPage,true);
                 
                     foreach (var item in result)
                     {
@@ -687,14 +687,14 @@ namespace TelsaLix.development
         private void TestGetAllWowAces()
         {
             int page = 0;
-            Dictionary<string, AddonObject> result = AddonsUntil.Getwowoace8_0Addons(out page);
+            Dictionary<string, AddonObject> result = AddonsUntil.Getwowoace8_0Addons(ref page);
 
             ALog.D("page " + page);
 
             for (int i = 1; i <= page; i++)
             {
                 result.Clear();
-                result = AddonsUntil.Getwowoace8_0Addons(out page, i);
+                result = AddonsUntil.Getwowoace8_0Addons(ref page, i);
 
                 foreach (var item in result)
                 {

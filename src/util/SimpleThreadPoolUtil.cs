@@ -58,8 +58,6 @@ namespace TelsaLix.util
         private readonly Object LOCK = new object();
         public SimpleThreadPoolUtil()
         {
-            // Sets the limit for the whole process's thread pool, not only for this instance.
-            ThreadPool.SetMaxThreads(MAX_THREAD, MAX_THREAD);
         }
 
         public void AddOneWorkToThreadPool(SimpleThreadPoolFunc func, object tag)

@@ -1,0 +1,15 @@
+using System.Net;
+
+namespace TelsaLix.httpUtil
+{
+    static class StringFormat
+    {
+        /// <summary>
+        /// Page text keeps its entities (&amp;amp;, &amp;#39;); this turns them into the characters shown.
+        /// </summary>
+        public static string HtmlEntitiesEncode(string s)
+        {
+            return WebUtility.HtmlDecode(s);
+        }
+    }
+}

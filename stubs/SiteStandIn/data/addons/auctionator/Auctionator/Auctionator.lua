@@ -1,0 +1,3 @@
+-- Auctionator 8.0.0: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.0.0"

@@ -1,0 +1,3 @@
+-- Bagnon 8.1.2: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.1.2"

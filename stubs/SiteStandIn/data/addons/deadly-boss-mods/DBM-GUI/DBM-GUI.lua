@@ -1,0 +1,3 @@
+-- DBM GUI 8.1.12: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.1.12"

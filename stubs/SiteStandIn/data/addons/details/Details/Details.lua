@@ -1,0 +1,3 @@
+-- Details 8.1.0.6690: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.1.0.6690"

@@ -1,0 +1,3 @@
+-- ElvUI 10.88: stand-in add-on file
+local addonName, ns = ...
+ns.version = "10.88"

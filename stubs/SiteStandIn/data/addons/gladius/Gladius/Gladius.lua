@@ -1,0 +1,3 @@
+-- Gladius 8.0.5: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.0.5"

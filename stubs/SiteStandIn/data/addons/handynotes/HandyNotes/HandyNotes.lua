@@ -1,0 +1,3 @@
+-- HandyNotes 1.5.5: stand-in add-on file
+local addonName, ns = ...
+ns.version = "1.5.5"

@@ -1,0 +1,3 @@
+-- Hekili v8.1.0-1.0.10: stand-in add-on file
+local addonName, ns = ...
+ns.version = "v8.1.0-1.0.10"

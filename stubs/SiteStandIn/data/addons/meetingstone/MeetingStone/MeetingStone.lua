@@ -1,0 +1,3 @@
+-- MeetingStone 80000.12: stand-in add-on file
+local addonName, ns = ...
+ns.version = "80000.12"

@@ -1,0 +1,3 @@
+-- OmniCC 8.1.1: stand-in add-on file
+local addonName, ns = ...
+ns.version = "8.1.1"

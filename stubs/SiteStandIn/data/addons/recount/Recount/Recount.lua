@@ -1,0 +1,3 @@
+-- Recount v8.0.0a: stand-in add-on file
+local addonName, ns = ...
+ns.version = "v8.0.0a"

@@ -1,0 +1,3 @@
+-- TomTom v80000-1.0.2: stand-in add-on file
+local addonName, ns = ...
+ns.version = "v80000-1.0.2"

@@ -1,0 +1,3 @@
+-- Tukui 18.17: stand-in add-on file
+local addonName, ns = ...
+ns.version = "18.17"

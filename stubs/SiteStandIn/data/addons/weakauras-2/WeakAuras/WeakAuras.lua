@@ -1,0 +1,3 @@
+-- WeakAuras 2.11.6: stand-in add-on file
+local addonName, ns = ...
+ns.version = "2.11.6"
