@@ -49,6 +49,8 @@ namespace CCWin
     {
         public SkinToolTip(IContainer container) : base(container)
         {
+            // The designer turns OwnerDraw on for the skin's own painting; this paints the plain tip.
+            Draw += (sender, e) => { e.DrawBackground(); e.DrawBorder(); e.DrawText(); };
         }
     }
 }

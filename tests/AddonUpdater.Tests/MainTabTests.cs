@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using TelsaLix;
 using TelsaLix.UI;
@@ -13,13 +12,6 @@ namespace AddonUpdater.Tests
 {
     public class MainTabTests
     {
-        static MainTabTests()
-        {
-            // Two cores: the test host keeps both pool threads busy, and Mono's web requests then
-            // wait for a pool thread that never comes once the form's loads run side by side.
-            ThreadPool.SetMinThreads(8, 8);
-        }
-
         private class Answer : AsyncUtil.IAsyncCallback, IDownloadCallback
         {
             public volatile bool Done;
@@ -80,7 +72,7 @@ namespace AddonUpdater.Tests
         public void ThemeChoiceIsSavedAndShownAfterRestart()
         {
             TestEnv.Site.ToString();
-            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (Timer closer = new Timer { Interval = 200 })
             {
                 // ChangeTheme says so in a message box; this closes it.
                 closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
