@@ -118,6 +118,8 @@ namespace AddonUpdater.Tests
                 WaitLoaded(form, 1);
                 DataGridViewCell action = form.GetAddonGrid().Rows[0].Cells["OLActionButtonColumn"];
                 Assert.Equal("安装", action.Value);
+                // A click is refused while a local check runs (checks left by earlier windows count for 20 s).
+                Assert.True(TestEnv.WaitUntil(() => !LocalCheckUpdateCache.IsChecking(), 30000));
 
                 Protected(form.GetAddonGrid(), typeof(DataGridView), "OnCellContentClick", new DataGridViewCellEventArgs(action.ColumnIndex, 0));
                 Assert.True(TestEnv.WaitUntil(() => "最新".Equals(form.GetAddonGrid().Rows[0].Cells["OLActionButtonColumn"].Value), 60000));
