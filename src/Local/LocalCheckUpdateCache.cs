@@ -26,7 +26,7 @@ namespace TelsaLix.Local
     class CheckNotMineButKnownNameFunc : CheckMineFunc
     {
         public CheckNotMineButKnownNameFunc(MyCollection c, Control con) : base(c, con) { }
-        private long GetLatestFileTime(DirectoryInfo di)
+        internal static long GetLatestFileTime(DirectoryInfo di)
         {
             long max = 0;
             long tmp = 0;

@@ -141,11 +141,12 @@ namespace TelsaLix.Local
         }
 
         /// <summary>
+        /// One add-on folder read from its toc (also used by the 探索 rows).
         /// Null when the folder has no readable toc. Without AU_Info the webname comes from the
         /// mapping and the local time is the newest file time, as CheckNotMineButKnownNameFunc
         /// compares it.
         /// </summary>
-        private DirInfo GetADirInfo(string fullDir)
+        public DirInfo GetADirInfo(string fullDir)
         {
             FileOperator fo = new FileOperator(Utils.GetTocPathByDir(fullDir));
             if (!fo.ReLoadFile())
@@ -163,10 +164,8 @@ namespace TelsaLix.Local
                     ii.name = m.w;
                     ii.sv = m.i;
                 }
-                foreach (string f in Directory.GetFiles(fullDir, "*", SearchOption.AllDirectories))
-                {
-                    ii.loctm = Math.Max(ii.loctm, Convert.ToInt64((File.GetLastWriteTime(f) - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds));
-                }
+                // The time the update check compares for add-ons this program did not install.
+                ii.loctm = CheckNotMineButKnownNameFunc.GetLatestFileTime(new DirectoryInfo(fullDir));
             }
             return new DirInfo
             {

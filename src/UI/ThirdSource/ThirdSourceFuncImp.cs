@@ -1,5 +1,4 @@
 using System;
-using TelsaLix.Curse;
 using TelsaLix.CustomView;
 using TelsaLix.Local;
 using TelsaLix.util;
@@ -31,23 +30,14 @@ namespace TelsaLix.UI.ThirdSource
 
         public override void ThreadFunc()
         {
-            DirInfo local = null;
             AddonSelf web;
             int hasUpdate = -1;
             string addonsDir = MainForm.GetLocalAddonsDir();
-            string toc = addonsDir == null ? null : Utils.GetTocPathByDir(addonsDir + "\\" + mDirname);
-            FileOperator fo = new FileOperator(toc);
-            if (toc != null && fo.ReLoadFile())
+            // Read from the folder's .toc as the local list reads it; null when not installed.
+            DirInfo local = addonsDir == null ? null : MainForm.sLocalScanner.GetADirInfo(addonsDir + "\\" + mDirname);
+            if (local != null)
             {
                 // 有AU_Info的是本程序装的，与本地列表一样比较
-                InsertInfo ii = Info.ToInsertInfo(fo.Get("AU_Info").Trim()) ?? Info.DefaultInsertInfo();
-                local = new DirInfo
-                {
-                    fullPath = addonsDir + "\\" + mDirname,
-                    updated = ii.time,
-                    mine = ii.time.Length > 0,
-                    version = fo.Get("Version").Trim()
-                };
                 MyCollection mc = new MyCollection() { obj = local };
                 CheckMineFunc func = local.mine ? new CheckMineFunc(mc, null) : new CheckNotMineButKnownNameFunc(mc, null);
                 func.DoInBackground(mWebname);
