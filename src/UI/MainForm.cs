@@ -428,8 +428,9 @@ namespace TelsaLix.UI
         private void AppNotifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Restoring undoes what SizeChanged did on minimize: normal state, taskbar button, and
-            // onMax for every shower.
-            if (this.WindowState == FormWindowState.Minimized)
+            // onMax for every shower. The hidden taskbar button marks the tray too: under Mono the
+            // window recreated by ShowInTaskbar reads Normal while it stays iconified.
+            if (this.WindowState == FormWindowState.Minimized || !this.ShowInTaskbar)
             {
                 this.WindowState = FormWindowState.Normal;
                 this.Activate();
@@ -444,7 +445,7 @@ namespace TelsaLix.UI
 
         private void ShowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.WindowState = FormWindowState.Normal;
+            AppNotifyIcon_MouseDoubleClick(sender, null);
 
         }
 

@@ -131,6 +131,28 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void PreviewColumnShowsCoverDescriptionAndShotsBesideTheWindow()
+        {
+            using (MainForm form = NewShownForm())
+            {
+                form.GetSearchBox().Text = "Bagnon";
+                form.GetSearchBox().CustomButton.PerformClick();
+                WaitLoaded(form, 1);
+                int preview = form.GetAddonGrid().Columns["OnlineExpandsColumn"].Index;
+                Protected(form.GetAddonGrid(), typeof(DataGridView), "OnCellContentClick", new DataGridViewCellEventArgs(preview, 0));
+
+                Form side = RightFormControl.sRightForm;
+                Assert.Equal("截图预览 - bagnon", side.Text);
+                Control panel = side.Controls.Find("ScreenPanel", true)[0];
+                // The cover, the description, then one box per screenshot of the add-on's page.
+                Assert.True(TestEnv.WaitUntil(() => panel.Controls.Count == 4));
+                Assert.Equal("Merges all your bags into one single window", panel.Controls.OfType<RichTextBox>().Single().Text);
+                Assert.Contains("/wow/addons/bagnon/screenshots", TestEnv.Site.RequestLog());
+                side.Close();
+            }
+        }
+
+        [Fact]
         public void PagerShowsEveryPageOrFiveWithGaps()
         {
             using (MainForm form = NewShownForm())
