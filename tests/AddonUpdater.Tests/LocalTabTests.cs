@@ -88,21 +88,16 @@ namespace AddonUpdater.Tests
             return MainForm.sLocalScanner.pAllInfos.FirstOrDefault(i => i.Title == title);
         }
 
-        private static object Raise(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
-        }
-
         private void ClickButton(string field)
         {
-            Raise(typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mForm), "OnClick", EventArgs.Empty);
+            TestEnv.Raise(typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mForm), "OnClick", EventArgs.Empty);
         }
 
         private void ClickCell(string title, string column = "LocalBtnColumn", string handler = "OnCellContentClick")
         {
             DataGridView grid = mForm.GetLocalListGrid();
             int row = MainForm.sLocalScanner.pAllInfos.FindIndex(i => i.Title == title);
-            Raise(grid, handler, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
+            TestEnv.Raise(grid, handler, new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
         }
 
         public void Dispose()
@@ -202,7 +197,7 @@ namespace AddonUpdater.Tests
             Assert.True(WaitChecks());
 
             DataGridView grid = mForm.GetLocalListGrid();
-            Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
+            TestEnv.Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
             mForm.GetLocalRightMouseMenuStrip().Items["LocalRightMouseRevertItem"].PerformClick();
             ToolStripItem v1 = MainForm.LocalRevertMenuStrip.Items["LocalFirstRevertItem"];
             Assert.StartsWith("bagnon_", v1.Text);

@@ -52,8 +52,7 @@ namespace AddonUpdater.Tests
                         Assert.False(form.IsDisposed);
                         if (i == 0)
                         {
-                            typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+                            TestEnv.Raise(icon, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                         }
                         else
                         {

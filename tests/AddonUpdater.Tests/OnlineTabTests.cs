@@ -48,11 +48,6 @@ namespace AddonUpdater.Tests
             return string.Join(" ", form.GetAddonPagePanel().Controls.Cast<Control>().Select(c => c.Text));
         }
 
-        private static void Protected(Control control, Type type, string method, EventArgs args)
-        {
-            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
-        }
-
         /// <summary>
         /// Waits until the load started by an action is shown.
         /// </summary>
@@ -77,11 +72,11 @@ namespace AddonUpdater.Tests
                 Assert.Empty(Names(form).Intersect(pageOne));
 
                 first.SelectedIndex = first.Items.Cast<ComboBoxItem>().ToList().FindIndex(i => i.Value == "地图与小地图");
-                Protected(first, typeof(ComboBox), "OnDropDownClosed", EventArgs.Empty);
+                TestEnv.Raise(first, "OnDropDownClosed", EventArgs.Empty);
                 WaitLoaded(form, 2);
                 Assert.Equal(new[] { "全部", "坐标" }, second.Items.Cast<ComboBoxItem>().Select(i => i.Value));
                 second.SelectedIndex = 1;
-                Protected(second, typeof(ComboBox), "OnDropDownClosed", EventArgs.Empty);
+                TestEnv.Raise(second, "OnDropDownClosed", EventArgs.Empty);
                 WaitLoaded(form, 1);
                 Assert.Equal(new[] { "TomTom" }, Names(form));
                 Assert.Contains("/wow/addons/map-minimap/coords", TestEnv.Site.RequestLog());
@@ -121,7 +116,7 @@ namespace AddonUpdater.Tests
                 // A click is refused while a local check runs (checks left by earlier windows count for 20 s).
                 Assert.True(TestEnv.WaitUntil(() => !LocalCheckUpdateCache.IsChecking(), 30000));
 
-                Protected(form.GetAddonGrid(), typeof(DataGridView), "OnCellContentClick", new DataGridViewCellEventArgs(action.ColumnIndex, 0));
+                TestEnv.Raise(form.GetAddonGrid(), "OnCellContentClick", new DataGridViewCellEventArgs(action.ColumnIndex, 0));
                 Assert.True(TestEnv.WaitUntil(() => "最新".Equals(form.GetAddonGrid().Rows[0].Cells["OLActionButtonColumn"].Value), 60000));
                 string toc = Path.Combine(MainForm.sWowPath, "Interface", "AddOns", "Bagnon", "Bagnon.toc");
                 Assert.Contains("## AU_Info:", File.ReadAllText(toc));
@@ -139,7 +134,7 @@ namespace AddonUpdater.Tests
                 form.GetSearchBox().CustomButton.PerformClick();
                 WaitLoaded(form, 1);
                 int preview = form.GetAddonGrid().Columns["OnlineExpandsColumn"].Index;
-                Protected(form.GetAddonGrid(), typeof(DataGridView), "OnCellContentClick", new DataGridViewCellEventArgs(preview, 0));
+                TestEnv.Raise(form.GetAddonGrid(), "OnCellContentClick", new DataGridViewCellEventArgs(preview, 0));
 
                 Form side = RightFormControl.sRightForm;
                 Assert.Equal("截图预览 - bagnon", side.Text);

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -66,6 +68,14 @@ namespace AddonUpdater.Tests
                 }
                 return sSite;
             }
+        }
+
+        /// <summary>
+        /// Calls a non-public method of the target (an On... event raiser, say), as its wiring would.
+        /// </summary>
+        public static object Raise(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
         }
 
         /// <summary>
