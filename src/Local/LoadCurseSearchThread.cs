@@ -74,8 +74,8 @@ namespace TelsaLix.Local
                 else if (addonsNew.Count < totalNum)
                 {
                     // The page count comes from the size of this page. With 95 results and 20 per
-                    // page, 95 / 20 + 1 = 5.
-                    totalPageNum = totalNum / addonsNew.Count + 1;
+                    // page, (95 + 19) / 20 = 5.
+                    totalPageNum = (totalNum + addonsNew.Count - 1) / addonsNew.Count;
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace TelsaLix.Local
                     }
                     else if (addons.Count < totalNum)
                     {
-                        totalPageNum = totalNum / addons.Count + 1;
+                        totalPageNum = (totalNum + addons.Count - 1) / addons.Count;
                     }
                     else
                     {
@@ -226,8 +226,8 @@ namespace TelsaLix.Local
                 }
                 else if (addonsNew.Count < totalNum)
                 {
-                    // Same page-count rule: 95 results with 20 on this page gives 95 / 20 + 1 = 5.
-                    totalPageNum = totalNum / addonsNew.Count + 1;
+                    // Same page-count rule: 95 results with 20 on this page gives (95 + 19) / 20 = 5.
+                    totalPageNum = (totalNum + addonsNew.Count - 1) / addonsNew.Count;
                 }
                 else
                 {
@@ -261,8 +261,8 @@ namespace TelsaLix.Local
                 }
                 else if (addons.Count < totalNum)
                 {
-                    // 95 results with 20 on this page gives 95 / 20 + 1 = 5 pages.
-                    totalPageNum = totalNum / addons.Count + 1;
+                    // 95 results with 20 on this page gives (95 + 19) / 20 = 5 pages.
+                    totalPageNum = (totalNum + addons.Count - 1) / addons.Count;
                 }
                 else
                 {

@@ -192,7 +192,8 @@ namespace AddonUpdater.Tests
         }
 
         [Theory]
-        [InlineData("e", 4)]    // 14 found, 4 on a page: 14 / 4 + 1
+        [InlineData("e", 4)]    // 14 found, 4 on a page: 4 pages, the last part-filled
+        [InlineData("or", 2)]   // 8 found, 4 on a page: the last page is full
         [InlineData("ui", 1)]   // all found on this page
         [InlineData("zzz", 0)]  // no result header
         public void SearchPageCountComesFromTheFirstPage(string words, int pages)
