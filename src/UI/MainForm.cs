@@ -457,6 +457,9 @@ namespace TelsaLix.UI
             {
                 shower.OnAppClosed();
             }
+            // Mono's NotifyIcon does not join this.components, so the form's Dispose leaves the tray
+            // icon to its finalizer, which at exit crashed the process or kept it running.
+            this.AppNotifyIcon.Dispose();
             this.Dispose();
             this.Close();
 

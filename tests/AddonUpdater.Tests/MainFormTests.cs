@@ -32,7 +32,8 @@ namespace AddonUpdater.Tests
         }
 
         /// <summary>
-        /// Minimising needs a window manager, so one runs on the test display for this test.
+        /// Minimising needs a window manager, so one runs on the test display for this test. The
+        /// form runs in Application.Run as in Program.Main, and 退出 must end that loop.
         /// </summary>
         [Fact]
         public void ClosingGoesToTheTrayAndDoubleClickOrShowRestoresAndExitEnds()
@@ -40,33 +41,53 @@ namespace AddonUpdater.Tests
             MainForm.sWowPath = "";
             using (Process wm = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false }))
             using (MainForm form = new MainForm())
+            using (Timer steps = new Timer { Interval = 100 })
             {
+                NotifyIcon icon = (NotifyIcon)Field(form, "AppNotifyIcon");
+                bool iconDisposed = false;
+                icon.Disposed += (s, e) => iconDisposed = true;
+                Exception failure = null;
+                steps.Tick += (s, e) =>
+                {
+                    steps.Stop();
+                    try
+                    {
+                        for (int i = 0; i < 2; i++)
+                        {
+                            // Closed again until the window manager, just started, has minimised it.
+                            Assert.True(TestEnv.WaitUntil(() => { form.Close(); return !form.ShowInTaskbar; }));
+                            Assert.False(form.IsDisposed);
+                            if (i == 0)
+                            {
+                                TestEnv.Raise(icon, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                            }
+                            else
+                            {
+                                ((ToolStripMenuItem)Field(form, "ShowToolStripMenuItem")).PerformClick();
+                            }
+                            Assert.True(form.ShowInTaskbar);
+                        }
+                        ((ToolStripMenuItem)Field(form, "ExitToolStripMenuItem")).PerformClick();
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        form.Dispose();
+                    }
+                };
+                steps.Start();
                 try
                 {
-                    form.Show();
-                    NotifyIcon icon = (NotifyIcon)Field(form, "AppNotifyIcon");
-                    for (int i = 0; i < 2; i++)
-                    {
-                        // Closed again until the window manager, just started, has minimised it.
-                        Assert.True(TestEnv.WaitUntil(() => { form.Close(); return !form.ShowInTaskbar; }));
-                        Assert.False(form.IsDisposed);
-                        if (i == 0)
-                        {
-                            TestEnv.Raise(icon, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-                        }
-                        else
-                        {
-                            ((ToolStripMenuItem)Field(form, "ShowToolStripMenuItem")).PerformClick();
-                        }
-                        Assert.True(form.ShowInTaskbar);
-                    }
-                    ((ToolStripMenuItem)Field(form, "ExitToolStripMenuItem")).PerformClick();
-                    Assert.True(form.IsDisposed);
+                    Application.Run(form);
                 }
                 finally
                 {
                     wm.Kill();
                 }
+                Assert.Null(failure);
+                // Run has returned with the form disposed, and the tray icon is gone with it.
+                Assert.True(form.IsDisposed);
+                Assert.True(iconDisposed);
             }
         }
 
