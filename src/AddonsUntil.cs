@@ -47,7 +47,7 @@ namespace TelsaLix
         /// </summary>
         public static Dictionary<string, AddonObject> QueryAddons(string queryWords, ref int total, int pageNum = 1)
         {
-            string url = "https://www.curseforge.com/wow/addons/search?search=" + queryWords;
+            string url = "https://www.curseforge.com/wow/addons/search?search=" + Uri.EscapeDataString(queryWords);
             // The first page uses the bare search URL. Later pages add the page parameter and the
             // tab anchor.
             if (pageNum > 1)
@@ -175,15 +175,18 @@ namespace TelsaLix
                 HttpUtilWrapper.SetCookieUnSafe(req);
                 // A short pause before each request spaces out calls made back to back.
                 Thread.Sleep(10);
-                var stream = ((System.Net.HttpWebResponse)req.GetResponse()).GetResponseStream();
-                HtmlDocument doc = new HtmlDocument();
-                // A null encoding lets HtmlAgilityPack choose the encoding itself. Otherwise the
-                // named encoding is forced.
-                if (encodestr != null)
-                    doc.Load(stream, System.Text.Encoding.GetEncoding(encodestr));
-                else
-                    doc.Load(stream);
-                rootNode = doc.DocumentNode;
+                using (var response = req.GetResponse())
+                {
+                    var stream = response.GetResponseStream();
+                    HtmlDocument doc = new HtmlDocument();
+                    // A null encoding lets HtmlAgilityPack choose the encoding itself. Otherwise the
+                    // named encoding is forced.
+                    if (encodestr != null)
+                        doc.Load(stream, System.Text.Encoding.GetEncoding(encodestr));
+                    else
+                        doc.Load(stream);
+                    rootNode = doc.DocumentNode;
+                }
             }
             catch (System.Exception e)
             {
@@ -279,7 +282,8 @@ namespace TelsaLix
             total_page = 1;
             {
                 var page_nodes = rootNode.SelectNodes("//li[@class='b-pagination-item']");
-                foreach (HtmlNode page_node in page_nodes)
+                // A listing of one page may have no pager at all.
+                foreach (HtmlNode page_node in page_nodes ?? new HtmlNodeCollection(null))
                 {
                     // The page number is read from the first child of each pager item, the link or
                     // span that holds the digits.
@@ -453,7 +457,7 @@ namespace TelsaLix
                         addon.addonname = StringFormat.HtmlEntitiesEncode(detailsTitleNode.InnerText);
                     }
                     var description_node = node.SelectSingleNode(".//div[@class='results-summary']");
-                    if (detailsTitleNode != null)
+                    if (description_node != null)
                     {
                         addon.description = StringFormat.HtmlEntitiesEncode(description_node.InnerText);
                         addon.description = addon.description.Replace('\r', ' ');
@@ -462,7 +466,7 @@ namespace TelsaLix
                     }
 
                     var time_node = node.SelectSingleNode(".//td[@class='results-date']//abbr");
-                    if (detailsTitleNode != null)
+                    if (time_node != null)
                     {
                         addon.updated = time_node.GetAttributeValue("data-epoch", "");
                     }
@@ -607,7 +611,7 @@ namespace TelsaLix
                 if (rootNode == null)
                     return addon_dic;
                 var page_ns = rootNode.SelectNodes(".//td[@class='vbmenu_control']");
-                foreach(HtmlNode page_n in page_ns)
+                foreach(HtmlNode page_n in page_ns ?? new HtmlNodeCollection(null))
                 {
                     if (page_n.InnerText != null)
                     {
@@ -806,7 +810,7 @@ namespace TelsaLix
             total_page = 1;
             {
                 var page_nodes = rootNode.SelectNodes("//select[@id='mobile-comments-jump']//option");
-                foreach (HtmlNode page_node in page_nodes)
+                foreach (HtmlNode page_node in page_nodes ?? new HtmlNodeCollection(null))
                 {
                     HtmlNode actual_page_node = page_node.ChildNodes[0];
                     string str = actual_page_node.InnerText;
@@ -1041,7 +1045,7 @@ namespace TelsaLix
                                 // this row only as a fallback.
                                 HtmlNode  content_node = rootNode.SelectSingleNode(".//div[@class='project-header__details']");
                                 addon.updated = content_node.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
-                                if(addon.updated == null)
+                                if(string.IsNullOrEmpty(addon.updated))
                                 {
                                     addon.updated = time.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
                                 }
@@ -1131,8 +1135,8 @@ namespace TelsaLix
         }
 
         /// <summary>
-        /// Returns the title attribute of the first time element, or "" if that element has no
-        /// title.
+        /// Returns the title attribute of the first time element, or "" if there is none or it has
+        /// no title.
         /// </summary>
         public static string LaterConvert(string full_txt)
         {
@@ -1140,7 +1144,7 @@ namespace TelsaLix
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(full_txt);
             var  time_nodes = doc.DocumentNode.SelectNodes(".//time");
-            if(time_nodes.Count > 0)
+            if(time_nodes != null && time_nodes.Count > 0)
             {
                 result = time_nodes[0].GetAttributeValue("title", "");
             }

@@ -122,11 +122,11 @@ namespace TelsaLix
         }
 
         /// <summary>
-        /// Seconds since 1970 counted in local time, as the local list stores them.
+        /// Seconds since 1970 (UTC), as the local list stores them, in local time.
         /// </summary>
         public static string UpdateTimeFormat(long seconds)
         {
-            return new DateTime(1970, 1, 1).AddSeconds(seconds).ToString("yyyy-MM-dd HH:mm");
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime().ToString("yyyy-MM-dd HH:mm");
         }
 
         /// <summary>

@@ -87,8 +87,8 @@ namespace TelsaLix.Local
             {
                 return;
             }
-            // The file holds one JSON object per line. A webname repeated in the file makes Add
-            // throw.
+            // The file holds one JSON object per line. A blank or broken line is skipped, and a
+            // webname repeated in the file keeps its last entry.
             using (StreamReader sr = new StreamReader(path, Encoding.UTF8))
             {
                 String line = null;
@@ -99,8 +99,9 @@ namespace TelsaLix.Local
                     {
                         break;
                     }
-                    AddonSelf as1 = JsonConvert.DeserializeObject<AddonSelf>(line);
-                    AddonSelfCachList.Add(as1.webname, as1);
+                    AddonSelf as1 = null;
+                    try { as1 = JsonConvert.DeserializeObject<AddonSelf>(line); } catch (JsonException) { }
+                    if (as1 != null) AddonSelfCachList[as1.webname] = as1;
                 }while(!sr.EndOfStream);
             }
         }

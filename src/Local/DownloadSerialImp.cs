@@ -78,7 +78,7 @@ namespace TelsaLix.Local
             lock (this)
             {
             // Once a running download has finished, the next waiting request is started.
-            if (mPendingFuncs.Count > 0 && mRunFuncsNum <= MAX_RUNS)
+            if (mPendingFuncs.Count > 0 && mRunFuncsNum < MAX_RUNS)
             {
                 // 没有超出阙值，但是之前有需要运行任务
                 // 取出一个任务
@@ -86,7 +86,7 @@ namespace TelsaLix.Local
 
                 // 加入任务
                 mPoolUtil.AddOneWorkToThreadPool(pendingFunc, "");
-              
+                Interlocked.Increment(ref mRunFuncsNum);
             }
             }
         }

@@ -66,8 +66,8 @@ namespace TelsaLix.Local
                 Dictionary<string, AddonObject> addonsNew
                     = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
-                // A failed query gives zero pages.
-                if (addonsNew == null)
+                // A failed query, or a page with no add-ons, gives zero pages.
+                if (addonsNew == null || addonsNew.Count == 0)
                 {
                     totalPageNum = 0;
                 }
@@ -100,7 +100,7 @@ namespace TelsaLix.Local
                     Dictionary<string, AddonObject> addons
                     = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                     totalPageNum = 0;
-                    if (addons == null)
+                    if (addons == null || addons.Count == 0)
                     {
                         totalPageNum = 0;
                     }
@@ -220,7 +220,7 @@ namespace TelsaLix.Local
                 Dictionary<string, AddonObject> addonsNew
                     = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
-                if (addonsNew == null)
+                if (addonsNew == null || addonsNew.Count == 0)
                 {
                     totalPageNum = 0;
                 }
@@ -255,7 +255,7 @@ namespace TelsaLix.Local
                     Dictionary<string, AddonObject> addons
                     = AddonsUntil.QueryAddons(Info.SearchWords, ref totalNum, Info.TagetPageNum);
                 totalPageNum = 0;
-                if (addons == null)
+                if (addons == null || addons.Count == 0)
                 {
                     totalPageNum = 0;
                 }

@@ -33,9 +33,9 @@ namespace TelsaLix.Local
             foreach (FileInfo fi in di.GetFiles())
             {
                  
-                // Seconds since 1970 from LastWriteTime, on the same scale as the web updated
+                // Seconds since 1970 from LastWriteTimeUtc, on the same scale as the web updated
                 // value.
-                tmp = Convert.ToInt64((fi.LastWriteTime - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
+                tmp = Convert.ToInt64((fi.LastWriteTimeUtc - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
                 if (tmp > max)
                 {
                     max = tmp;

@@ -77,8 +77,8 @@ namespace TelsaLix.Local
                 downloadLink = httpUtil.HttpUtilWrapper.GetCurseDownloadFromAddonObjHerf(addonObjsHerf);
             }
             string mWowPath = MainForm.sWowPath;
-            // When the game folder does not exist nothing is downloaded, and neither callback ever
-            // fires.
+            // When the game folder does not exist nothing is downloaded, and the download is
+            // reported as failed.
             if (Directory.Exists(mWowPath))
             {
                 //删除临时文件夹
@@ -105,10 +105,13 @@ namespace TelsaLix.Local
                         }),
                         new AsyncCompletedEventHandler((sender, e) =>
                         {
-                            // Completion is always reported as successful; e.Error and e.Cancelled
-                            // are not checked.
-                            mDownloadCallback.OnDownloadCompleted(mObj, mZipPath, true);
+                            // An error or a cancel reports the download as failed.
+                            mDownloadCallback.OnDownloadCompleted(mObj, mZipPath, e.Error == null && !e.Cancelled);
                         }));
+            }
+            else
+            {
+                mDownloadCallback.OnDownloadCompleted(mObj, mZipPath, false);
             }
         }
         /// <summary>

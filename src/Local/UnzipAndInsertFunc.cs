@@ -99,14 +99,14 @@ namespace TelsaLix.Local
                     if (dirToc != null)
                     {
                         FileOperator fo = new FileOperator(dirToc);
-                        // sv marks a secondary folder. loctm is the current local time in whole
-                        // seconds since 1970, taken from DateTime.Now, which is not UTC.
+                        // sv marks a secondary folder. loctm is the current time in whole seconds
+                        // since 1970, UTC, on the same scale as the web updated value.
                         InsertInfo ii = new InsertInfo()
                         {
                             sv = !s.Equals(mainDir),
                             name = webname,
                             time = time,
-                            loctm = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds)
+                            loctm = Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds)
                         };
                         // The file is reloaded before Set, so the key is written over what is
                         // currently on disk before it is flushed.

@@ -972,9 +972,11 @@ namespace TelsaLix.UI
                     }
                 }
             }
-            // Moves on to unzip whether or not the grid row was found.
+            // Moves on to unzip whether or not the grid row was found; a failed download ends as
+            // a failed unzip.
             MainForm.Downloader.AfterDownloadCompleted(obj, zipPath);//remove image form remotelist
-            MainForm.Downloader.UnzipAndInsertInfoToWowTemp(mMainForm, obj, zipPath, this);
+            if (success) MainForm.Downloader.UnzipAndInsertInfoToWowTemp(mMainForm, obj, zipPath, this);
+            else OnUnZipAndInsertInfoCompleted(obj, null);
         }
         public void OnDownloadProgress(object obj, int percent)
         {

@@ -1046,7 +1046,8 @@ namespace TelsaLix.UI
 
         /// <summary>
         /// Marks the row as tidying up, then runs the post-download step and hands the zip over for
-        /// unpacking, with this object as the unzip callback.
+        /// unpacking, with this object as the unzip callback; a failed download ends as a failed
+        /// unzip.
         /// </summary>
         public void OnDownloadCompleted(object obj, string zipPath, bool success)
         {
@@ -1074,7 +1075,8 @@ namespace TelsaLix.UI
             }
 
             MainForm.Downloader.AfterDownloadCompleted(obj, zipPath);
-            MainForm.Downloader.UnzipAndInsertInfoToWowTemp(mMainForm, obj, zipPath, this);
+            if (success) MainForm.Downloader.UnzipAndInsertInfoToWowTemp(mMainForm, obj, zipPath, this);
+            else OnUnZipAndInsertInfoCompleted(obj, null);
 
         }
 

@@ -179,9 +179,9 @@ namespace TelsaLix.util
             }
             //生成随机数字符串，防止刷新文件与已有文件重名
             string name = Path.GetFileName(FilePath);
-            // The 16-character random prefix keeps the temp name from colliding with an existing
-            // file.
-            string temp = Path.GetPathRoot(FilePath) + getRandomStr(16) + name;
+            // The temp file is written beside the file; the 16-character random prefix keeps its
+            // name from colliding with an existing file.
+            string temp = Path.Combine(Path.GetDirectoryName(FilePath), getRandomStr(16) + name);
             StreamWriter sw = new StreamWriter(temp, true, mFileEncoding);
             try
             {
@@ -205,13 +205,15 @@ namespace TelsaLix.util
                 sw.Close();
                 File.Delete(FilePath);
                 File.Move(temp, FilePath);
-                // The map is emptied after a successful write, so Get returns "" until ReLoadFile
-                // is called again.
-                FileInfo.Clear();
+                // The map is read back from what was written, so a later Set and flush keeps the
+                // other fields and lines.
+                LoadFile(FilePath);
             }
             catch (System.Exception ex)
             {
                 sw.Close();
+                // The temp file goes unless it is all that is left of the file.
+                if (File.Exists(FilePath)) File.Delete(temp);
                 ALog.D(ex.ToString());
             }
         }

@@ -99,9 +99,10 @@ namespace TelsaLix.util
                 info.ClientVersionTime = fileOper.Get("client_version_update_time");
                 info.NgaTLink = fileOper.Get("nga_link");
                 info.MainLink = fileOper.Get("main_link");
-                // Int32.Parse throws FormatException when addon_category_version is missing or not
-                // a whole number, because Get returns "" for missing keys.
-                info.CategoryVersion = Int32.Parse(fileOper.Get("addon_category_version"));
+                // An addon_category_version that is missing (Get returns "") or not a whole number
+                // gives 0.
+                Int32.TryParse(fileOper.Get("addon_category_version"), out int categoryVersion);
+                info.CategoryVersion = categoryVersion;
                 info.OtherInfo = fileOper.Get("other_info");
                 info.UpdateMD5 = fileOper.Get("update_md5");
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using TelsaLix;
 using TelsaLix.Local;
+using TelsaLix.Model;
 using TelsaLix.UI;
 using Xunit;
 
@@ -174,6 +175,65 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void UpdateWithTheWowFolderGoneEndsInError()
+        {
+            string wow = TestEnv.NewWowDir("Bagnon", Toc("Bagnon"));
+            MakeOld(AddOns(wow, "Bagnon"));
+            Start(wow);
+            Assert.True(WaitChecks());
+
+            Directory.Move(wow, wow + ".gone");
+            ClickCell("Bagnon");
+            Assert.True(TestEnv.WaitUntil(() => "异常".Equals(mForm.GetLocalListGrid().Rows[0].Cells["LocalBtnColumn"].Value)));
+            Directory.Move(wow + ".gone", wow);
+        }
+
+        /// <summary>
+        /// Stands in for a list shower: logs when each download starts and ends, and frees its place
+        /// as the showers do.
+        /// </summary>
+        private class DownloadLog : IDownloadStatusCallback
+        {
+            public readonly DownloadSerialImp Downloader = new DownloadSerialImp();
+            public readonly List<string> Events = new List<string>();
+
+            public void OnDownloadProgress(object obj, int percent)
+            {
+                lock (Events) if (percent == 0) Events.Add("start " + ((AddonObject)obj).webname);
+            }
+
+            public void OnDownloadCompleted(object obj, string zipPath, bool success)
+            {
+                lock (Events) Events.Add("end " + ((AddonObject)obj).webname);
+                Downloader.AfterDownloadCompleted(obj, zipPath);
+            }
+
+            /// <summary>
+            /// Asks for all at once, then waits until each has ended.
+            /// </summary>
+            public void DownloadAll(params string[] webnames)
+            {
+                int events = Events.Count + 2 * webnames.Length;
+                foreach (string webname in webnames)
+                {
+                    Downloader.DownloadZip(null, new AddonObject { webname = webname, href = "/wow/addons/" + webname + "/download" }, this);
+                }
+                Assert.True(TestEnv.WaitUntil(() => { lock (Events) return Events.Count == events; }));
+            }
+        }
+
+        [Fact]
+        public void DownloadsRunOneAtATime()
+        {
+            TestEnv.Site.ToString();
+            MainForm.sWowPath = TestEnv.NewWowDir();
+            DownloadLog log = new DownloadLog();
+            log.DownloadAll("bagnon", "details", "recount");
+            log.DownloadAll("tomtom", "omnicc");
+            Assert.Equal(new[] { "start tomtom", "end tomtom", "start omnicc", "end omnicc" }, log.Events.Skip(6));
+        }
+
+        [Fact]
         public void Job6_DeleteRemovesTheAddonWithItsSecondaryFolders()
         {
             string wow = TestEnv.NewWowDir("DBM-Core", Toc("DBM-Core"), "DBM-GUI", Toc("DBM-GUI"), "Details", Toc("Details"));
@@ -310,6 +370,54 @@ namespace AddonUpdater.Tests
             Assert.Equal(0, check(new CheckNotMineButKnownNameFunc(new MyCollection { obj = other }, null)));
             MakeOld(AddOns(wow, "Rule"));
             Assert.Equal(1, check(new CheckNotMineButKnownNameFunc(new MyCollection { obj = other }, null)));
+
+            // Files an hour older than the site's time, on a machine ahead of UTC.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                foreach (string f in Directory.GetFiles(AddOns(wow, "Rule")))
+                {
+                    File.SetLastWriteTimeUtc(f, new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(web - 3600));
+                }
+                Assert.Equal(1, check(new CheckNotMineButKnownNameFunc(new MyCollection { obj = other }, null)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
+        public void DetailCacheFileSkipsBrokenLinesAndKeepsTheLastOfARepeat()
+        {
+            MainForm.sAddonSelfCheckCache.ToString();
+            string path = Path.Combine(Utils.GetCurrentAppPath("wowAddonCache"), "addonSelfCacheList.txt");
+            File.WriteAllText(path, "{\"webname\":\"bagnon\",\"updated\":\"1\"}\n\n{\"webname\":\"bagnon\",\"updated\":\"2\"}\n{\"webname\":\"deta");
+            try
+            {
+                AddonSelfCache cache = new AddonSelfCache();
+                Assert.Equal("2", cache.Get("bagnon").updated);
+                Assert.Null(cache.Get("deta"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TocKeepsItsFieldsAndLinesOverRepeatedFlushes()
+        {
+            string toc = Path.Combine(TestEnv.NewDir("toc"), "A.toc");
+            File.WriteAllText(toc, "## Title: A\n-- comment\nA.lua\n");
+            TelsaLix.util.FileOperator fo = new TelsaLix.util.FileOperator(toc);
+            fo.ReLoadFile();
+            fo.Set("X", "1", true);
+            fo.Set("Y", "2", true);
+            Assert.Equal(new[] { "## Title: A", "-- comment", "A.lua", "## X:1", "## Y:2" }, File.ReadAllLines(toc));
         }
 
         [Fact]

@@ -87,6 +87,16 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void UpdateInfoWithoutCategoryVersionStillLoads()
+        {
+            string toc = Path.Combine(TestEnv.NewDir("toc"), "AddonUpdater.toc");
+            File.WriteAllText(toc, "##client_version:0.9.2\n##nga_link:http://nga.example/\n");
+            TelsaLix.util.Version.WebParserInfo info = TelsaLix.util.Version.LoadFromLocalAddonUpdater(toc);
+            Assert.Equal("http://nga.example/", info.NgaTLink);
+            Assert.Equal(0, info.CategoryVersion);
+        }
+
+        [Fact]
         public void CompareVersionGoesByNumberThenByLength()
         {
             Assert.Equal(1, WebParser.CompareVersion("0.9.2", "0.9.1.0"));
