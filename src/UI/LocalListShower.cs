@@ -416,9 +416,9 @@ namespace TelsaLix.UI
                         }
                     }
 
-                    // download is dereferenced here without a null check, so a row whose webname
-                    // matches no DirInfo ends in an exception.
-                    if (download.webname != null && download.webname.Length >= 2)
+                    // A row whose webname matches no DirInfo (the folder went in a rescan) does
+                    // nothing.
+                    if (download != null && download.webname != null && download.webname.Length >= 2)
                     {
                         if (dCol.Name == "LocalBtnColumn")
                         {
@@ -579,8 +579,7 @@ namespace TelsaLix.UI
                 }
                 else mScrollBar.Value = mGrid.FirstDisplayedScrollingRowIndex + MAX_VISIBLAE_COUNT - 2;
             }
-            // Saves the position for each view. The Smart ignore update view has no case here, so
-            // its position is never recorded.
+            // Saves the position for each view.
             lock (LocalScanner.SHOWINFO_LOCK)
             {
                 switch (mRadioStatus)
@@ -596,6 +595,10 @@ namespace TelsaLix.UI
                     case STATUS_SMARTIGNORE:
                         mLastSmartIgnoreScrollVal = mScrollBar.Value;
                         mLastSmartIgnoreFirstGridlVal = mGrid.FirstDisplayedScrollingRowIndex;
+                        break;
+                    case STATUS_SMARTIGNORE_UPDATE:
+                        mLastSmartIgnoreUpdteScrollVal = mScrollBar.Value;
+                        mLastSmartIgnoreUpdteFirstGridVal = mGrid.FirstDisplayedScrollingRowIndex;
                         break;
                     default:
                         break;
@@ -626,6 +629,10 @@ namespace TelsaLix.UI
                     case STATUS_SMARTIGNORE:
                         mLastSmartIgnoreScrollVal = mScrollBar.Value;
                         mLastSmartIgnoreFirstGridlVal = mGrid.FirstDisplayedScrollingRowIndex;
+                        break;
+                    case STATUS_SMARTIGNORE_UPDATE:
+                        mLastSmartIgnoreUpdteScrollVal = mScrollBar.Value;
+                        mLastSmartIgnoreUpdteFirstGridVal = mGrid.FirstDisplayedScrollingRowIndex;
                         break;
                     default:
                         break;

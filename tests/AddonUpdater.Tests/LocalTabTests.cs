@@ -175,6 +175,21 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void Job5_ClickOnARowWhoseFolderWentInARescanDoesNothing()
+        {
+            string wow = TestEnv.NewWowDir("Details", Toc("Details"));
+            Start(wow);
+            Assert.True(WaitChecks());
+            Assert.True(TestEnv.WaitUntil(() => !LocalCheckUpdateCache.IsChecking(), 30000));
+
+            Directory.Delete(AddOns(wow, "Details"), true);
+            MainForm.sLocalScanner.ScanLocalDirs();
+            ClickCell("Details");
+            ClickCell("Details", "LocalExpandsImageColumn");
+            Assert.Equal("最新", Row("Details").Status);
+        }
+
+        [Fact]
         public void UpdateWithTheWowFolderGoneEndsInError()
         {
             string wow = TestEnv.NewWowDir("Bagnon", Toc("Bagnon"));
