@@ -202,9 +202,10 @@ namespace TelsaLix.UI
 
         public void OnLoadingChanged(bool change)
         {
-            // While a web load runs, both boxes are locked against user changes.
+            // While a web load runs, both boxes are locked against user changes. After it, the
+            // second box stays disabled on the lone "none" placeholder.
             mFirstBox.Enabled = !change;
-            mSecondBox.Enabled = !change;
+            mSecondBox.Enabled = !change && mSecondBox.Items.Count > 1;
         }
 
         public void onMin()

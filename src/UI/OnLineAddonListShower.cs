@@ -332,7 +332,8 @@ namespace TelsaLix.UI
             // Page buttons are named "pageNum" + number (see GenPageNumButton), so stripping the
             // prefix yields the target page.
             mCurrentPageNum = int.Parse(tmpBtn.Name.Replace("pageNum", ""));
-            this.LoadAddonsFromWeb(mSearchTextBox.Text);
+            // A page of the shown list: its words, not text typed in the box since.
+            this.LoadAddonsFromWeb(mLastSearchWords);
         }
 
         /// <summary>
@@ -1099,7 +1100,12 @@ namespace TelsaLix.UI
                     {
                         if (mLoadedAddonList[i].webname.Equals(webname))
                         {
-                            mGrid.Rows[i].Cells["OLActionButtonColumn"].Value = "异常";
+                            // No rows means the page is reloading; the status is still recorded,
+                            // so the reloaded row shows it.
+                            if (mGrid.Rows.Count > 0)
+                            {
+                                mGrid.Rows[i].Cells["OLActionButtonColumn"].Value = "异常";
+                            }
                             SetDownloadingAddonListLocked(obj, "异常");
                             break;
                         }

@@ -132,6 +132,27 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void AnUnzipFailureWhileThePageReloadsShowsOnTheReloadedRow()
+        {
+            using (MainForm form = NewShownForm())
+            {
+                object shower = typeof(MainForm).GetField("mAddonListShower", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                List<AddonObject> list = (List<AddonObject>)shower.GetType().GetField("mLoadedAddonList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shower);
+                AddonObject addon = list[1];
+                // The loader refills the list under its lock, so the list still holds the add-on
+                // while the reload has cleared the rows.
+                lock (list)
+                {
+                    ((Button)form.GetAddonPagePanel().Controls.Find("pageNum1", false)[0]).PerformClick();
+                    Assert.Equal(0, form.GetAddonGrid().Rows.Count);
+                    shower.GetType().GetMethod("OnUnZipAndInsertInfoCompleted").Invoke(shower, new object[] { addon, null });
+                }
+                WaitLoaded(form, 4);
+                Assert.Equal("异常", form.GetAddonGrid().Rows[1].Cells["OLActionButtonColumn"].Value);
+            }
+        }
+
+        [Fact]
         public void PreviewColumnShowsCoverDescriptionAndShotsBesideTheWindow()
         {
             using (MainForm form = NewShownForm())
