@@ -99,6 +99,7 @@ namespace TelsaLix.UI
             gp.DrawImage(srcImage, new System.Drawing.Rectangle(0, 0, srcImage.Width, srcImage.Height),
                 0, 0, srcImage.Width, srcImage.Height, System.Drawing.GraphicsUnit.Pixel, imageAttributes);
             gp.Dispose();
+            imageAttributes.Dispose();
             return bitmap;
         }
 
@@ -132,7 +133,13 @@ namespace TelsaLix.UI
                     MainAppInfoShower.sRandomPicIndex = 0;
                 }
             }
+            // The step before made the old picture, so it is released; RandowImages stay.
+            System.Drawing.Image old = pic.Image;
             pic.Image = TransparentImage(MainAppInfoShower.RandowImages[MainAppInfoShower.sRandomPicIndex], opacity);
+            if (old != null && System.Array.IndexOf(MainAppInfoShower.RandowImages, old) < 0)
+            {
+                old.Dispose();
+            }
         }
     }
 
@@ -351,8 +358,14 @@ namespace TelsaLix.UI
             lock (this)
             {
                 System.Random rom = new System.Random();
-                // Next(0, 5) picks an index from 0 to 4, matching the five images.
+                // Next(0, 5) picks an index from 0 to 4, matching the five images. A faded
+                // picture that it replaces is released.
+                System.Drawing.Image old = mMainForm.GetRandomMainPicture().Image;
                 mMainForm.GetRandomMainPicture().Image = RandowImages[rom.Next(0, 5)];
+                if (old != null && System.Array.IndexOf(RandowImages, old) < 0)
+                {
+                    old.Dispose();
+                }
                 if (intoTab == MainForm.TAB_INDEX_LOCAL)
                 {
                     mLocalTipsHelper.Start();

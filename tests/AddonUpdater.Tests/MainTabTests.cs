@@ -87,6 +87,21 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
+        public void EachFadeStepReleasesThePictureOfTheStepBefore()
+        {
+            using (PictureBox pic = new PictureBox())
+            {
+                ShowPictureCallback fade = new ShowPictureCallback(pic);
+                fade.OnAsyncCallback("ShowOpacity1", true);
+                Image first = pic.Image;
+                fade.OnAsyncCallback("ShowOpacity2", true);
+                // A released image has no size any more; the source pictures keep theirs.
+                Assert.Throws<ArgumentException>(() => first.Width);
+                Assert.Equal(300, MainAppInfoShower.RandowImages[MainAppInfoShower.sRandomPicIndex].Width);
+            }
+        }
+
+        [Fact]
         public void UpdateInfoWithoutCategoryVersionStillLoads()
         {
             string toc = Path.Combine(TestEnv.NewDir("toc"), "AddonUpdater.toc");
