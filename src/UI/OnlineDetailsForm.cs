@@ -106,7 +106,16 @@ namespace TelsaLix.UI
             { 
                 int startX = 10;
                 int startY = 5;
+                // The last preview's boxes are released, with the description's own font.
+                Control[] oldControls = new Control[this.ScreenPanel.Controls.Count];
+                this.ScreenPanel.Controls.CopyTo(oldControls, 0);
                 this.ScreenPanel.Controls.Clear();
+                foreach (Control old in oldControls)
+                {
+                    Font oldFont = old is RichTextBox ? old.Font : null;
+                    old.Dispose();
+                    oldFont?.Dispose();
+                }
 
                 int index = -1;
                 foreach (var item in ScreenMapDic)
