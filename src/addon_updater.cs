@@ -359,6 +359,7 @@ namespace TelsaLix.zipUntil
 		public static bool CompressFolders(List<string> SrcFileFolders, string ZipFilePath)
 		{
 			bool ret = true;
+			ICSharpCode.SharpZipLib.Zip.ZipFile zip = null;
 			try
 			{
 				if (ZipFilePath == string.Empty)
@@ -370,7 +371,7 @@ namespace TelsaLix.zipUntil
 				{
 					File.Delete(ZipFilePath);
 				}
-				ICSharpCode.SharpZipLib.Zip.ZipFile zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(ZipFilePath);
+				zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(ZipFilePath);
 				zip.BeginUpdate();
 
 				foreach (var SrcFileFolder in SrcFileFolders)
@@ -425,6 +426,7 @@ namespace TelsaLix.zipUntil
 			}
 			catch (Exception ex)
 			{
+				zip?.Close();
 				ret = false;
 				util.ALog.D(ex.ToString());
 			}
@@ -440,6 +442,7 @@ namespace TelsaLix.zipUntil
 			{
 				return false;
 			}
+			ICSharpCode.SharpZipLib.Zip.ZipFile zip = null;
 			if (ZipFilePath == string.Empty)
 			{
 				if (SrcFileFolder.EndsWith("\\"))
@@ -462,7 +465,7 @@ namespace TelsaLix.zipUntil
 					File.Delete(ZipFilePath);
 				}
 
-				ICSharpCode.SharpZipLib.Zip.ZipFile zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(ZipFilePath);
+				zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(ZipFilePath);
 				zip.BeginUpdate();
 
 				foreach (var folder in dic_folders)
@@ -480,6 +483,7 @@ namespace TelsaLix.zipUntil
 			}
 			catch (Exception ex)
 			{
+				zip?.Close();
 				ret = false;
 			}
 			
@@ -489,9 +493,10 @@ namespace TelsaLix.zipUntil
 		public static bool GetZipFileInfo(string zipFilePath, ref List<string> FileList, ref List<string> AddonFolder, ref List<string> toc_files)
 		{
 			bool ret = true;
+			ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInputStream = null;
 			try
 			{
-				ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zipFilePath));
+				zipInputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zipFilePath));
 				while (true)
 				{
 					ICSharpCode.SharpZipLib.Zip.ZipEntry dir;
@@ -519,6 +524,8 @@ namespace TelsaLix.zipUntil
 			}
 			catch (Exception ex)
 			{
+				zipInputStream?.Close();
+				ret = false;
 				util.ALog.E(ex.ToString());
 			}
 
@@ -572,9 +579,10 @@ namespace TelsaLix.zipUntil
 		public static bool UnZipFile(string zipFilePath, string DestPath, bool del_origin = false)
 		{
 			bool ret = true;
+			ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInputStream = null;
 			try
 			{
-				ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zipFilePath));
+				zipInputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zipFilePath));
 				string lastDirectory = "";
 				while (true)
 				{
@@ -627,6 +635,7 @@ namespace TelsaLix.zipUntil
 			}
 			catch (Exception ex)
 			{
+				zipInputStream?.Close();
 				ret = false;
 				return ret;
 			}
@@ -704,10 +713,10 @@ namespace TelsaLix.util
 	{
 		public static Encoding GetType(string FILE_NAME)
 		{
-			FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.Read);
-			Encoding r = GetType(fs);
-			fs.Close();
-			return r;
+			using (FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.Read))
+			{
+				return GetType(fs);
+			}
 		}
 		
 		public static Encoding GetType(FileStream fs)
@@ -775,7 +784,7 @@ namespace TelsaLix.util
 			}
 			if (charByteCounter > 1)
 			{
-				throw new Exception("非预期的byte格式");
+				return false;
 			}
 			return true;
 		}

@@ -478,9 +478,9 @@ namespace TelsaLix.UI
                 + "-" + DateTime.Now.Second.ToString();
             string zipFileName = "AddonBackup-" + fileName + ".zip";
       
-            // The zip is written inside the AddOns folder itself, at compression level 9. Nothing
-            // runs when the folder is null or compression fails.
-            if(localDir != null && ZipUntils.CompressFile(localDir,localDir + "\\" + zipFileName ,9,false))
+            // The zip is written to the game folder, outside the AddOns folder it holds, at
+            // compression level 9. Nothing runs when the folder is null or compression fails.
+            if(localDir != null && ZipUntils.CompressFile(localDir,MainForm.sWowPath + "\\" + zipFileName ,9,false))
             {
                 if(MessageBox.Show("备份完毕是否删除旧的插件?", "取消", MessageBoxButtons.OKCancel , MessageBoxIcon.Question)== DialogResult.OK)
                 {
