@@ -177,7 +177,8 @@ namespace TelsaLix.Tools
             }
             catch (System.Exception)
             { }
-            return null;
+            // After a read error, no characters, as GetAllServer gives no servers.
+            return new string[0];
         }
 
 

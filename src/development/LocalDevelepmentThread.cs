@@ -235,9 +235,9 @@ namespace TelsaLix.development
                     string [] ddirs = Directory.GetDirectories(i + "\\Addons");
                     foreach (string dirdir in ddirs)
                     {
-                        // dirdir is a full path, so the "!" test and the list lookup, which holds
-                        // bare names, compare against the full path.
-                        if (!dirdir.StartsWith("!") && !mAddonDirList.Contains(dirdir))
+                        // The "!" test and the list lookup, which holds bare names, take the
+                        // folder name of the full path dirdir.
+                        if (!Utils.GetDirName(dirdir).StartsWith("!") && !mAddonDirList.Contains(Utils.GetDirName(dirdir)))
                         { 
                             ALog.D(Info.ToJson(GetADirInfo(dirdir)));
                         }
@@ -383,7 +383,7 @@ namespace TelsaLix.development
                 }
                 bool b = false;
                 // 寻找 不包含的
-                if (count == 0)
+                if (count == 0 && listMaybe.Count > 0)
                 {
                     int minLength = listMaybe[0].d.Length;
                     int min_1 = 0;
@@ -649,13 +649,15 @@ namespace TelsaLix.development
             // discarded.
             AddonsUntil.GetCurseProjectAddons(ref page,1,true); // get page count
 
-            // The first two range calls are not awaited, so they run alongside the later ones;
-            // only the last two are awaited in order before the end message. Example: page = 50
-            // gives ranges 1-15, 16-30, 31-45 and 46-50.
-            TestGetAllCurseProjecstAsync(1 , page*3/10);
-            TestGetAllCurseProjecstAsync(page * 3 / 10 + 1, page * 6 /10);
+            // The first two range calls are awaited last, so they run alongside the later ones;
+            // all four are awaited before the end message. Example: page = 50 gives ranges 1-15,
+            // 16-30, 31-45 and 46-50.
+            Task<int> first = TestGetAllCurseProjecstAsync(1 , page*3/10);
+            Task<int> second = TestGetAllCurseProjecstAsync(page * 3 / 10 + 1, page * 6 /10);
             await TestGetAllCurseProjecstAsync(page * 6 / 10 + 1, page * 9 /10);
             await TestGetAllCurseProjecstAsync(page * 9 / 10 + 1, page);
+            await first;
+            await second;
 
             ALog.D("TestGetAllCurseProjecst enddned");
         }
