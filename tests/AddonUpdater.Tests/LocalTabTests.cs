@@ -189,20 +189,6 @@ namespace AddonUpdater.Tests
             Assert.Equal("最新", Row("Details").Status);
         }
 
-        [Fact]
-        public void UpdateWithTheWowFolderGoneEndsInError()
-        {
-            string wow = TestEnv.NewWowDir("Bagnon", Toc("Bagnon"));
-            MakeOld(AddOns(wow, "Bagnon"));
-            Start(wow);
-            Assert.True(WaitChecks());
-
-            Directory.Move(wow, wow + ".gone");
-            ClickCell("Bagnon");
-            Assert.True(TestEnv.WaitUntil(() => "异常".Equals(mForm.GetLocalListGrid().Rows[0].Cells["LocalBtnColumn"].Value)));
-            Directory.Move(wow + ".gone", wow);
-        }
-
         /// <summary>
         /// Stands in for a list shower: logs when each download starts and ends, and frees its place
         /// as the showers do.

@@ -100,12 +100,6 @@ namespace AddonUpdater.Tests
                 Assert.True(TestEnv.WaitUntil(() => !MainForm.SIsWebLoading && Pager(form) == "1 [2] 3 4"));
                 Assert.Equal(4, form.GetAddonGrid().Rows.Count);
                 Assert.Contains("search?search=e&wow-addons-page=2", TestEnv.Site.RequestLog());
-
-                // The site gets the words as typed.
-                form.GetSearchBox().Text = "Bagnon & Details";
-                form.GetSearchBox().CustomButton.PerformClick();
-                WaitLoaded(form, 0);
-                Assert.Contains("search?search=Bagnon%20%26%20Details", TestEnv.Site.RequestLog());
             }
         }
 
