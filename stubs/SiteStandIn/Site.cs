@@ -1,5 +1,5 @@
 // Stand-in for the add-on web sites (www/wow.curseforge.com, media.forgecdn.net): builds every page, zip and
-// image the program asks for from the local data folder, read at start (markup as in shared/site-spec.md).
+// image the program asks for from the local data folder, read at start (the markup the program's parsers read).
 using System.Globalization;
 using System.IO.Compression;
 using System.Security.Cryptography;
@@ -28,7 +28,7 @@ class Site
         images = Directory.GetFiles(Path.Combine(dir, "images")).ToDictionary(f => Path.GetFileName(f), File.ReadAllBytes);
         addons = Directory.GetDirectories(Path.Combine(dir, "addons")).Select(d => new Addon(d)).ToDictionary(a => a.Webname);
 
-        // Self-update: the client zip (R3) is made once so its md5 in the toc of the R2 zip always matches.
+        // Self-update: the client zip is made once so its md5 in the toc of the update zip always matches.
         var facts = ReadFacts(Path.Combine(dir, "selfupdate.txt"));
         version = facts.First(f => f.Key == "version").Value;
         var time = new DateTimeOffset(2019, 3, 1, 0, 0, 0, TimeSpan.Zero);
@@ -85,7 +85,7 @@ class Site
         return NotFound;
     }
 
-    // R4 + R5: category nav plus one page of the add-ons in that category (or below it), with the pager.
+    // Category nav plus one page of the add-ons in that category (or below it), with the pager.
     string ListingPage(string href, int page)
     {
         var found = Sorted(addons.Values.Where(a => a.Category == href || a.Category.StartsWith(href + "/", StringComparison.Ordinal)));
@@ -119,7 +119,7 @@ class Site
         return Page("World of Warcraft Addons - CurseForge", body.ToString());
     }
 
-    // R6: every word must occur in the name, webname or description; the "Addons (N)" header only when N > 0.
+    // Search: every word must occur in the name, webname or description; the "Addons (N)" header only when N > 0.
     string SearchPage(string words, int page)
     {
         var list = words.Split((char[]?)null, StringSplitOptions.RemoveEmptyEntries);
@@ -146,7 +146,7 @@ class Site
         return Page("Search - CurseForge", body.ToString());
     }
 
-    // R7: header with game version and the updated abbr; infobox with Updated first, Created, Total Downloads, Author.
+    // Detail page: header with game version and the updated abbr; infobox with Updated first, Created, Total Downloads, Author.
     static string DetailPage(Addon a) => Page($"{a.Name} - Addons - World of Warcraft - CurseForge", $"""
         <h1>{a.Name}</h1>
         <div class="project-header__details">
@@ -163,7 +163,7 @@ class Site
 
         """);
 
-    // R10: the cover line, then for each screenshot a container line followed by its thumbnail line.
+    // Screenshots page: the cover line, then for each screenshot a container line followed by its thumbnail line.
     static string ScreenshotsPage(Addon a)
     {
         var body = new StringBuilder($"<img class=\"aspect_fill\" src=\"{Avatars}{a.Icon}\" alt=\"cover\">\n<h1>{a.Name}</h1>\n");

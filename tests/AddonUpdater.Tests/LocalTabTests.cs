@@ -13,8 +13,8 @@ using Xunit;
 namespace AddonUpdater.Tests
 {
     /// <summary>
-    /// The local tab (本地): jobs 2-10 through MainForm as the program starts it, then the rules
-    /// they rest on.
+    /// The local tab (本地): WoW folder, list, check, update, delete, restore, folder buttons and reload
+    /// through MainForm as the program starts it, then the rules they rest on.
     /// </summary>
     public class LocalTabTests : IDisposable
     {
@@ -112,7 +112,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job2_SavedWowFolderIsReadBackAtStart()
+        public void SavedWowFolderIsReadBackAtStart()
         {
             string wow = TestEnv.NewWowDir("Details", Toc("Details"));
             Start(wow);
@@ -121,7 +121,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job3_ListShowsTocFieldsAndBasePackageGoesToSmartIgnore()
+        public void ListShowsTocFieldsAndBasePackageGoesToSmartIgnore()
         {
             string wow = TestEnv.NewWowDir("Details", Toc("Details"), "ElvUI", Toc("ElvUI"), "ElvUI_Config", Toc("ElvUI_Config"),
                 "EuiGarrison", Toc("EuiGarrison"), "EuiScript", Toc("EuiScript"));
@@ -139,7 +139,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job4_CheckMarksEachAddonAndUpdateFilterKeepsUpdates()
+        public void CheckMarksEachAddonAndUpdateFilterKeepsUpdates()
         {
             string wow = TestEnv.NewWowDir("Details", Toc("Details"), "Bagnon", Toc("Bagnon"), "MyThing", Toc("MyThing"),
                 "Gone", Toc("Gone", "## AU_Info:{\"sv\":false,\"time\":\"1\",\"name\":\"no-such-addon\",\"loctm\":1}"));
@@ -157,7 +157,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job5_UpdateDownloadsStampsBacksUpAndEndsLatest()
+        public void UpdateDownloadsStampsBacksUpAndEndsLatest()
         {
             string wow = TestEnv.NewWowDir("Bagnon", Toc("Bagnon"));
             MakeOld(AddOns(wow, "Bagnon"));
@@ -175,7 +175,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job5_ClickOnARowWhoseFolderWentInARescanDoesNothing()
+        public void ClickOnARowWhoseFolderWentInARescanDoesNothing()
         {
             string wow = TestEnv.NewWowDir("Details", Toc("Details"));
             Start(wow);
@@ -235,7 +235,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job6_DeleteRemovesTheAddonWithItsSecondaryFolders()
+        public void DeleteRemovesTheAddonWithItsSecondaryFolders()
         {
             string wow = TestEnv.NewWowDir("DBM-Core", Toc("DBM-Core"), "DBM-GUI", Toc("DBM-GUI"), "Details", Toc("Details"));
             Start(wow);
@@ -248,7 +248,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job7_RevertRestoresTheChosenBackup()
+        public void RevertRestoresTheChosenBackup()
         {
             string wow = TestEnv.NewWowDir("Bagnon", Toc("Bagnon"));
             MainForm.sWowPath = wow;
@@ -268,7 +268,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job8_FolderButtonsOpenAddOnsAndBackupFolders()
+        public void FolderButtonsOpenAddOnsAndBackupFolders()
         {
             string log = Path.Combine(TestEnv.NewDir("explorer"), "explorer.log");
             Environment.SetEnvironmentVariable("EXPLORER_LOG", log);
@@ -281,7 +281,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job9_ManualJumpsToOnlineSearchForTheFolderName()
+        public void ManualJumpsToOnlineSearchForTheFolderName()
         {
             string wow = TestEnv.NewWowDir("MyThing", Toc("MyThing"));
             Start(wow);
@@ -293,7 +293,7 @@ namespace AddonUpdater.Tests
         }
 
         [Fact]
-        public void Job10_ReloadRescansAndRechecksButNotWhileChecking()
+        public void ReloadRescansAndRechecksButNotWhileChecking()
         {
             string wow = TestEnv.NewWowDir("Details", Toc("Details"));
             Start(wow);
