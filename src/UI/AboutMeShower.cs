@@ -14,11 +14,11 @@ namespace TelsaLix.UI
     }
     public class AboutMeShower : Model.IShower
     {
-        MainForm mMainFrom;
+        MainForm mMainForm;
 
-        public AboutMeShower(MainForm main)
+        public AboutMeShower(MainForm mainForm)
         {
-            mMainFrom = main;
+            mMainForm = mainForm;
         }
 
         private Image CutEllipse(Image img, Rectangle rec, Size size)

@@ -66,10 +66,10 @@ namespace TelsaLix.UI
 
         private void Tester()
         {
-            string a = "程序集版本：" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            string b = "文件版本：" + Application.ProductVersion.ToString();
-            ALog.D(a);
-            ALog.D(b);
+            string assemblyVersion = "程序集版本：" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            string fileVersion = "文件版本：" + Application.ProductVersion.ToString();
+            ALog.D(assemblyVersion);
+            ALog.D(fileVersion);
         }
 
         private List<IShower> allShowers = new List<IShower>();
@@ -273,10 +273,10 @@ namespace TelsaLix.UI
                 return null;
             }
 
-            bool interface1 = System.IO.Directory.Exists(baseWowPath + "\\Interface");
-            bool interface2 = System.IO.Directory.Exists(baseWowPath + "\\interface");
+            bool upperInterfaceExists = System.IO.Directory.Exists(baseWowPath + "\\Interface");
+            bool lowerInterfaceExists = System.IO.Directory.Exists(baseWowPath + "\\interface");
             string ret = null;
-            if (!interface1 && !interface2)
+            if (!upperInterfaceExists && !lowerInterfaceExists)
             {
                 //如果都不存在就创建吧
                 ret = baseWowPath + "\\Interface\\AddOns";
@@ -284,7 +284,7 @@ namespace TelsaLix.UI
                 return ret;
             }
             //从这里开始，2个之中至少存在一个。
-            ret = interface1 ? baseWowPath + "\\Interface" : baseWowPath + "\\interface";
+            ret = upperInterfaceExists ? baseWowPath + "\\Interface" : baseWowPath + "\\interface";
             //然后检测addons并替换为Addons
             String[] addonDirs = System.IO.Directory.GetDirectories(ret);
             if (addonDirs != null)
@@ -513,31 +513,31 @@ namespace TelsaLix.UI
 
         public static Color MAIN_COLOR { get; set; }
         public static Color MAIN_COLOR_FOR_TXT_WARNNING { get; set; }
-        public static void ChangeTheme(string themeRaidoBtn)
+        public static void ChangeTheme(string themeBtnName)
         {
             // The theme number is read from the control name at index 5, so "Theme2Btn" gives 2.
             // This only works while the buttons keep the "ThemeN" prefix and a single digit. A
             // name of five characters or fewer makes Substring throw, and a non-digit there makes
             // int.Parse throw.
-            int number = int.Parse(themeRaidoBtn.Substring(5, 1));
+            int themeNumber = int.Parse(themeBtnName.Substring(5, 1));
             // Only the saved value changes here. Colours and images are read once at startup by
             // LoadTheme and InitTheme, so the new theme shows after a restart.
-            XmlConfig.XML().Write(number + "", "theme_number");
+            XmlConfig.XML().Write(themeNumber + "", "theme_number");
             MessageBox.Show("下次重启即可生效。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
         }
 
         public static void LoadTheme()
         {
-            int number = XmlConfig.Get().Read("theme_number",1);
+            int themeNumber = XmlConfig.Get().Read("theme_number",1);
             // The stored number indexes four-entry arrays, so only 0 to 3 are valid. Anything else
             // throws IndexOutOfRangeException at startup, before the form exists. The default is 1
             // when nothing is saved.
-            MAIN_COLOR = new Color[] { Color.FromArgb(35, 179, 171), Color.FromArgb(22, 133, 169), Color.FromArgb(219, 90, 107), Color.FromArgb(80, 97, 109) }[number];
-            MAIN_COLOR_FOR_TXT_WARNNING = new Color[] {Color.Crimson, Color.OrangeRed, Color.Black, Color.OrangeRed }[number];
+            MAIN_COLOR = new Color[] { Color.FromArgb(35, 179, 171), Color.FromArgb(22, 133, 169), Color.FromArgb(219, 90, 107), Color.FromArgb(80, 97, 109) }[themeNumber];
+            MAIN_COLOR_FOR_TXT_WARNNING = new Color[] {Color.Crimson, Color.OrangeRed, Color.Black, Color.OrangeRed }[themeNumber];
             // MAIN_COLOR_FOR_TXT is set only for 0 to 3. Any other number would have thrown on the
             // arrays above already.
-            switch (number)
+            switch (themeNumber)
             {
                 case 0:
                     MAIN_COLOR_FOR_TXT = Color.WhiteSmoke;
@@ -554,24 +554,24 @@ namespace TelsaLix.UI
             }
         }
 
-        public static void InitMetroThemeTabControl(MetroFramework.Controls.MetroTabControl con)
+        public static void InitMetroThemeTabControl(MetroFramework.Controls.MetroTabControl tabControl)
         {
-            int number = XmlConfig.Get().Read("theme_number", 1);
+            int themeNumber = XmlConfig.Get().Read("theme_number", 1);
             // A number outside 0 to 3 leaves the tab control's style unchanged. The order of the
             // cases has no effect.
-            switch (number)
+            switch (themeNumber)
             {
                 case 1:
-                    con.Style = MetroColorStyle.Blue;
+                    tabControl.Style = MetroColorStyle.Blue;
                     break;
                 case 2:
-                    con.Style = MetroColorStyle.Red;
+                    tabControl.Style = MetroColorStyle.Red;
                     break;
                 case 3:
-                    con.Style = MetroColorStyle.Black;
+                    tabControl.Style = MetroColorStyle.Black;
                     break;
                 case 0:
-                    con.Style = MetroColorStyle.Green;
+                    tabControl.Style = MetroColorStyle.Green;
                     break;
             }
 
@@ -585,10 +585,10 @@ namespace TelsaLix.UI
         
             BackColor = MAIN_COLOR;
             TabControl.SelectedIndex = 0;
-            int number = XmlConfig.Get().Read("theme_number", 1);
+            int themeNumber = XmlConfig.Get().Read("theme_number", 1);
             // The background image is picked by the same number. An unknown number keeps the Back
             // set by the designer.
-            switch(number)
+            switch(themeNumber)
             {
                 case 1:
                     this.Back = ResourcePackagerDynamic.ResDynamic.GetImage("Back_blue1");
@@ -604,10 +604,10 @@ namespace TelsaLix.UI
                     break;
             }
          
-            Theme0Btn.Checked = number == 0;
-            Theme1Btn.Checked = number == 1;
-            Theme2Btn.Checked = number == 2;
-            Theme3Btn.Checked = number == 3;
+            Theme0Btn.Checked = themeNumber == 0;
+            Theme1Btn.Checked = themeNumber == 1;
+            Theme2Btn.Checked = themeNumber == 2;
+            Theme3Btn.Checked = themeNumber == 3;
             HowToUseLink.VisitedLinkColor = Color.Black;
             HowToUseLink.LinkColor = Color.Black;
             NgaLinkLabel.VisitedLinkColor = Color.Black;

@@ -35,7 +35,7 @@ namespace TelsaLix.UI
             mTimer = new System.Timers.Timer();
             mTimer.Interval = 1000 * deltaSecond;
             // Elapsed fires on a pool thread; SetData marshals the update to the UI thread.
-            mTimer.Elapsed += (a, b) =>
+            mTimer.Elapsed += (sender, e) =>
             {
                 SetData();
             };

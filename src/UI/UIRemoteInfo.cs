@@ -71,9 +71,9 @@ namespace TelsaLix.UI
 
         private System.Windows.Forms.PictureBox pic;
 
-        public ShowPictureCallback(System.Windows.Forms.PictureBox p)
+        public ShowPictureCallback(System.Windows.Forms.PictureBox picture)
         {
-            pic = p;
+            pic = picture;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace TelsaLix.UI
         /// </summary>
         private System.Drawing.Image TransparentImage(System.Drawing.Image srcImage, float opacity)
         {
-            float[][] array = new float[][]
+            float[][] matrixRows = new float[][]
             {
                 new float[]{1.0f,0,0,0,0},
                 new float[]{0,1.0f,0,0,0},
@@ -90,7 +90,7 @@ namespace TelsaLix.UI
                 new float[]{0,0,0,0,1.0f},
             };
 
-            System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix(array);
+            System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix(matrixRows);
             System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
             imageAttributes.SetColorMatrix(matrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
 
@@ -196,7 +196,7 @@ namespace TelsaLix.UI
             mMainForm.GetDownload1Btn().Click += this.OnDownloadbtnClicked;
             mMainForm.GetDownload2Btn().Click += this.OnDownloadbtnClicked;
 
-            List<string> minWords = new List<string>
+            List<string> localTips = new List<string>
             {
                 "Tips[1/4]: 新增智能过滤检测到的基础插件包",
                 "Tips[2/4]: 新增图片预览功能",
@@ -204,7 +204,7 @@ namespace TelsaLix.UI
                 "Tips[4/4]: 右键某一行，有额外操作",
             };
             // The tips rotate every 6 seconds while the local tab is shown.
-            mLocalTipsHelper = new TimerChangeLabelHelper(mMainForm.GetLocalTipLable(), minWords, 6);
+            mLocalTipsHelper = new TimerChangeLabelHelper(mMainForm.GetLocalTipLable(), localTips, 6);
             InitControls();
         }
 
@@ -315,7 +315,7 @@ namespace TelsaLix.UI
             System.Diagnostics.Process.Start(UIRemoteInfo.sNgaLink);
         }
 
-        public void OnAsyncCallback(object info, bool main)
+        public void OnAsyncCallback(object info, bool mainThread)
         {
 
             // Only a WebParserInfo triggers the refresh and auto-download; any other result just
@@ -341,7 +341,7 @@ namespace TelsaLix.UI
         {
         }
 
-        public void OnAppStarted(int index)
+        public void OnAppStarted(int startTabIndex)
         {
             this.TryParseWeb(false);
             new ShowRandowmPictureThread().Start(new ShowPictureCallback(mMainForm.GetRandomMainPicture()));
@@ -357,11 +357,11 @@ namespace TelsaLix.UI
             // tab is selected.
             lock (this)
             {
-                System.Random rom = new System.Random();
+                System.Random random = new System.Random();
                 // Next(0, 5) picks an index from 0 to 4, matching the five images. A faded
                 // picture that it replaces is released.
                 System.Drawing.Image old = mMainForm.GetRandomMainPicture().Image;
-                mMainForm.GetRandomMainPicture().Image = RandowImages[rom.Next(0, 5)];
+                mMainForm.GetRandomMainPicture().Image = RandowImages[random.Next(0, 5)];
                 if (old != null && System.Array.IndexOf(RandowImages, old) < 0)
                 {
                     old.Dispose();
