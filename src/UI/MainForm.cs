@@ -67,7 +67,7 @@ namespace TelsaLix.UI
         private void Tester()
         {
             string assemblyVersion = "程序集版本：" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            string fileVersion = "文件版本：" + Application.ProductVersion.ToString();
+            string fileVersion = "文件版本：" + Application.ProductVersion;
             ALog.D(assemblyVersion);
             ALog.D(fileVersion);
         }
@@ -293,7 +293,7 @@ namespace TelsaLix.UI
                 {
                     if (dir.ToLower().Equals("addons"))
                     {
-                        return (ret + "\\" + dir).ToString() ;
+                        return ret + "\\" + dir ;
                     }
                 }
             }
