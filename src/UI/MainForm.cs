@@ -584,7 +584,7 @@ namespace TelsaLix.UI
             InitMetroThemeTabControl(LocalTitleSelectTab);
         
             BackColor = MAIN_COLOR;
-            TabControl.SelectedIndex = 0;
+            TabControl.SelectedIndex = TAB_INDEX_MAIN;
             int themeNumber = XmlConfig.Get().Read("theme_number", 1);
             // The background image is picked by the same number. An unknown number keeps the Back
             // set by the designer.

@@ -174,7 +174,7 @@ namespace TelsaLix.UI
 
         private string SHOW_POP_TXT()
         {
-            if (MainForm.STabSelectIndex != 0)
+            if (MainForm.STabSelectIndex != MainForm.TAB_INDEX_MAIN)
             {
                 return "回首页下载";
             }
