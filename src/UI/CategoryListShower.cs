@@ -26,9 +26,9 @@ namespace TelsaLix.UI
         private CategoryLoadCallback mCallback;
         private String mCurrentCategory, mFirstCategory;
 
-        public CategoryListShower(ImgComboBox box, ImgComboBox secondBox, ImageList imagList)
+        public CategoryListShower(ImgComboBox firstBox, ImgComboBox secondBox, ImageList imagList)
         {
-            mFirstBox = box;
+            mFirstBox = firstBox;
             mFirstBox.DropDownClosed += FirstDropDownClosed;
             mSecondBox = secondBox;
             mSecondBox.DropDownClosed += SecondDropDownClosed;

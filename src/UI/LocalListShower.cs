@@ -119,10 +119,10 @@ namespace TelsaLix.UI
 
             // Blank 80x80 white image.
             mEmptyImage = new Bitmap(80, 80);
-            Graphics gg = Graphics.FromImage(mEmptyImage);
-            gg.Clear(Color.White);
-            gg.Save();
-            gg.Dispose();
+            Graphics graphics = Graphics.FromImage(mEmptyImage);
+            graphics.Clear(Color.White);
+            graphics.Save();
+            graphics.Dispose();
 
             RadioButton[] radios = mainForm.GetLocalRadioBtns();
             // Indexes 0..3 are assumed to be All, Has update, Smart ignore and Smart ignore
@@ -133,8 +133,8 @@ namespace TelsaLix.UI
             radios[3].Click += LocalRadioBtn_Click;
 
 
-            MetroTabControl t = mainForm.GetLocalTitleTab();
-            t.SelectedIndexChanged += LocalTitleTabClicked;
+            MetroTabControl titleTab = mainForm.GetLocalTitleTab();
+            titleTab.SelectedIndexChanged += LocalTitleTabClicked;
 
             for (int i = 0; i < mMainForm.GetLocalRadioBtns().Length; i++)
             {
@@ -145,7 +145,7 @@ namespace TelsaLix.UI
             // Setting SelectedIndex can raise SelectedIndexChanged. mGrid is still null at this
             // point, so LocalTitleTabClicked returns early and does not rebuild the grid before it
             // is wired up.
-            t.SelectedIndex = mTitleIndex;
+            titleTab.SelectedIndex = mTitleIndex;
 
             mGrid = mainForm.GetLocalListGrid();
 
@@ -309,11 +309,11 @@ namespace TelsaLix.UI
                         var ignoreList = MainForm.sLocalScanner.GetIngoreDirInfos();
                         // Folders the scanner ignores but that share this webname belong to the
                         // same addon, so they are deleted together with it.
-                        foreach (DirInfo id in ignoreList)
+                        foreach (DirInfo ignoreDir in ignoreList)
                         {
-                            if (webname.Equals(id.webname))
+                            if (webname.Equals(ignoreDir.webname))
                             {
-                                waitingdelete.Add(id.fullPath);
+                                waitingdelete.Add(ignoreDir.fullPath);
                             }
                         }
                     }
@@ -331,9 +331,9 @@ namespace TelsaLix.UI
                     }
                     else
                     {
-                        foreach (string ss in waitingdelete)
+                        foreach (string dirPath in waitingdelete)
                         {
-                            Utils.DelectDir(ss, true);
+                            Utils.DelectDir(dirPath, true);
                         }
                     }
 
@@ -382,12 +382,12 @@ namespace TelsaLix.UI
 
                     if (words.Equals(BTN_UNKNOWN_WEBNAME))
                     {
-                        string words3 = mGrid.Rows[e.RowIndex].Cells["LocalAddonnameColumn"].Value.ToString();
-                        if (MessageBox.Show("程序未能识别\"" + words3
+                        string addonName = mGrid.Rows[e.RowIndex].Cells["LocalAddonnameColumn"].Value.ToString();
+                        if (MessageBox.Show("程序未能识别\"" + addonName
                             + "\"，即将跳转在线搜索进行选择。确定?", "搜索", MessageBoxButtons.OKCancel
                             , MessageBoxIcon.Question) == DialogResult.OK)
                         {
-                            mMainForm.GotoTabRemoteAndQeuery(words3);
+                            mMainForm.GotoTabRemoteAndQeuery(addonName);
                         }
                         return;
                     }
@@ -542,14 +542,14 @@ namespace TelsaLix.UI
             {
                 Rectangle rec = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 4, e.CellBounds.Height - 2);
 
-                using (Brush gridBrush = new SolidBrush(e.CellStyle.BackColor),
-                            BackColorBrush = new SolidBrush(MainForm.MAIN_COLOR))
+                using (Brush backBrush = new SolidBrush(e.CellStyle.BackColor),
+                            borderBrush = new SolidBrush(MainForm.MAIN_COLOR))
                 {
 
-                    using (Pen gridLinePen = new Pen(BackColorBrush))
+                    using (Pen borderPen = new Pen(borderBrush))
                     {
-                        e.Graphics.FillRectangle(gridBrush, e.CellBounds);
-                        e.Graphics.DrawRectangle(gridLinePen, rec);
+                        e.Graphics.FillRectangle(backBrush, e.CellBounds);
+                        e.Graphics.DrawRectangle(borderPen, rec);
                         Brush fontbrush = SystemBrushes.ControlText;
                         e.Graphics.DrawString(e.Value.ToString(),
                             e.CellStyle.Font,
