@@ -46,8 +46,7 @@ namespace TelsaLix.UI
         {
             // IdInAll indexes Info.AddonCategorys, so placeholder rows built with 0 resolve to
             // entry 0.
-            int index = item.IdInAll;
-            return Info.AddonCategorys[index];
+            return Info.AddonCategorys[item.IdInAll];
         }
 
         private void SetSecondBoxInfos(string firstKey)
@@ -67,9 +66,6 @@ namespace TelsaLix.UI
                 foreach (KeyValuePair<string, CategoryModel> entry in firstCategory.SubCategorys)
                 {
                     int idInAll = entry.Value.Id_all;
-                    ListViewItem item = new ListViewItem();
-                    item.ImageKey = Info.CategoryENs[idInAll];
-                    item.Text = Info.CategoryCNs[idInAll];
                     // Resource names replace spaces and ampersands with underscores, e.g. "A & B"
                     // becomes "A___B".
                     Image img = ConstRes.GetImage(Info.CategoryENs[idInAll].Replace(" ", "_").Replace("&", "_"));
@@ -142,12 +138,8 @@ namespace TelsaLix.UI
             // must share order.
             for (int i = 0; i < Info.CategoryCNs.Length; i++)
             {
-                int level = Info.CategoryLevels[i];
-                if (level == 1)
+                if (Info.CategoryLevels[i] == 1)
                 {
-                    ListViewItem item = new ListViewItem();
-                    item.ImageKey = Info.CategoryENs[i];
-                    item.Text = Info.CategoryCNs[i];
                     Image img = ConstRes.GetImage(Info.CategoryENs[i].Replace(" ", "_").Replace("&", "_"));
                     mFirstBox.Items.Add(new ComboBoxItem(Info.CategoryCNs[i], i, img));
                 }

@@ -357,8 +357,7 @@ namespace TelsaLix.UI
                     return;
                 }
                 DataGridViewColumn dCol = mGrid.Columns[e.ColumnIndex];
-                string colname = dCol.Name;
-                ALog.D("colunman name " + colname);
+                ALog.D("colunman name " + dCol.Name);
 
                 if (dCol.Name == "LocalBtnColumn" || dCol.Name == "LocalExpandsImageColumn")
                 {
@@ -435,10 +434,9 @@ namespace TelsaLix.UI
                         }
                         else
                         {
-                            string webname = download.webname;
                             string desc = mGrid.Rows[e.RowIndex].Cells["LocalNoteColumn"].Value.ToString();
                             RightFormControl.StaticShowPreview(mMainForm
-                                , webname
+                                , download.webname
                                 , desc
                                 );
                         }
@@ -550,7 +548,6 @@ namespace TelsaLix.UI
                     {
                         e.Graphics.FillRectangle(backBrush, e.CellBounds);
                         e.Graphics.DrawRectangle(borderPen, rec);
-                        Brush fontbrush = SystemBrushes.ControlText;
                         e.Graphics.DrawString(e.Value.ToString(),
                             e.CellStyle.Font,
                             GetBrushByWordsState(e.Value.ToString()),
@@ -667,9 +664,6 @@ namespace TelsaLix.UI
         #region IScann
         void UpdateData()
         {
-            // The value is read and thrown away.
-            _ = mGrid.FirstDisplayedScrollingRowIndex;
-
             mGrid.Rows.Clear();
 
             List<DirInfo> dirs = MainForm.sLocalScanner.GetDirInfos();
