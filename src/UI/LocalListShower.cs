@@ -454,13 +454,13 @@ namespace TelsaLix.UI
             XmlConfig.XML().Write(mTitleIndex + "", "LocalTitleSelectedIndex");
             // Title tab 0 maps to the All radio button and tab 1 to Smart ignore, which is index
             // 2.
-            if (mTitleIndex == 0)
+            if (mTitleIndex == TITLE_NORMAL)
             {
-                LocalRadioBtn_Click(mMainForm.GetLocalRadioBtns()[0], null);
+                LocalRadioBtn_Click(mMainForm.GetLocalRadioBtns()[STATUS_ALL], null);
             }
-            if (mTitleIndex == 1)
+            if (mTitleIndex == TITLE_IGNORE)
             {
-                LocalRadioBtn_Click(mMainForm.GetLocalRadioBtns()[2], null);
+                LocalRadioBtn_Click(mMainForm.GetLocalRadioBtns()[STATUS_SMARTIGNORE], null);
             }
         }
         private void LocalRadioBtn_Click(object sender, EventArgs e)
@@ -482,7 +482,7 @@ namespace TelsaLix.UI
                 switch (clickRd.Name)
                 {
                     case "LocalAllRadioBtn":
-                        mRadioStatus = 0;
+                        mRadioStatus = STATUS_ALL;
                         break;
                     case "LocalHasUpdateRaidoBtn":
                         mRadioStatus = STATUS_UPDATE;
