@@ -24,7 +24,7 @@ namespace TelsaLix.UI
     {
         private const int ONLINE_PAGE_INDEX = 2;
         private MainForm mMainForm;
-        private int mLoadedPageNum { get; set; }
+        private int mTotalPageNum { get; set; }
         private int mCurrentPageNum { get; set; }
         private bool mIsStarting { get; set; }
         private bool mIsScrollbarClicked { get; set; }
@@ -298,14 +298,14 @@ namespace TelsaLix.UI
                 mGrid.Rows.Clear();
                 if (searchWords == null)
                 {
-                    LoadCurseCategoryThread loadAddonThreads = new LoadCurseCategoryThread(mLoadedAddonList,
+                    LoadCurseCategoryThread categoryThread = new LoadCurseCategoryThread(mLoadedAddonList,
                         new LoadCurseCateInfo
                         {
                             TagetPageNum = mCurrentPageNum,
                             Category = mCategoryShower.GetCurrentCategory(),
                         }
                     );
-                    loadAddonThreads.Start(mCallback);
+                    categoryThread.Start(mCallback);
                 }
                 else
                 {
@@ -327,11 +327,11 @@ namespace TelsaLix.UI
             {
                 return;
             }
-            Button tmpBtn = (Button)sender;
-            tmpBtn.ForeColor = Color.Gray;
+            Button pageButton = (Button)sender;
+            pageButton.ForeColor = Color.Gray;
             // Page buttons are named "pageNum" + number (see GenPageNumButton), so stripping the
             // prefix yields the target page.
-            mCurrentPageNum = int.Parse(tmpBtn.Name.Replace("pageNum", ""));
+            mCurrentPageNum = int.Parse(pageButton.Name.Replace("pageNum", ""));
             // A page of the shown list: its words, not text typed in the box since.
             this.LoadAddonsFromWeb(mLastSearchWords);
         }
@@ -523,19 +523,19 @@ namespace TelsaLix.UI
             {
                 try
                 {
-                    this.mLoadedPageNum = int.Parse(info.ToString().Replace("TotalNum", ""));
+                    this.mTotalPageNum = int.Parse(info.ToString().Replace("TotalNum", ""));
                 }
                 catch (Exception) { }
             }
             else if ("Loaded".Equals(info))
             {
                 mGrid.Rows.Clear();
-                int num = 0;
+                int rowCount = 0;
                 lock (mLoadedAddonList)
                 {
                     foreach (AddonObject addonObject in mLoadedAddonList)
                     {
-                        num = num + 1;
+                        rowCount = rowCount + 1;
                         var local = MainForm.sLocalScanner.GetInfosByWebname(addonObject.webname);
                         var btnStat = Curse.Info.GetBtnStatUnsafe(addonObject, local);
 
@@ -600,16 +600,16 @@ namespace TelsaLix.UI
                     }
                 }
 
-                UpdateDataFillPageGroup(mLoadedPageNum, mCurrentPageNum);
+                UpdateDataFillPageGroup(mTotalPageNum, mCurrentPageNum);
                 // Scrollbar range is one step per row; e.g. 25 rows gives SmallChange 4 and
-                // Maximum 25. The num > 0 guard avoids dividing by zero on an empty page.
-                mScrollBar.SmallChange = num > 0 ? 100 / num : 100;
+                // Maximum 25. The rowCount > 0 guard avoids dividing by zero on an empty page.
+                mScrollBar.SmallChange = rowCount > 0 ? 100 / rowCount : 100;
                 mScrollBar.LargeChange = mScrollBar.SmallChange;
-                mScrollBar.Maximum = num;
+                mScrollBar.Maximum = rowCount;
                 mScrollBar.Value = 0;
                 // The custom scrollbar only appears once the row count reaches the grid's column
                 // count.
-                mScrollBar.Visible = (num >= this.mGrid.ColumnCount);
+                mScrollBar.Visible = (rowCount >= this.mGrid.ColumnCount);
                 // Cleared under the same lock that LoadAddonsFromWeb takes when setting the flag,
                 // so a new load and this reset do not interleave.
                 lock (this)
@@ -846,12 +846,12 @@ namespace TelsaLix.UI
             {
                 if (ImageDownloadTasks.Count > 0)
                 {
-                    ImageDownloadStruct dwNow = ImageDownloadTasks.Dequeue();
+                    ImageDownloadStruct nextDownload = ImageDownloadTasks.Dequeue();
                     using (WebClient wc = new WebClient())
                     {
                         wc.DownloadDataCompleted += wc_DownloadDataCompleted;
                         IsImageSrcDownloading = true;
-                        wc.DownloadDataAsync(new Uri(dwNow.downloadLink), dwNow);
+                        wc.DownloadDataAsync(new Uri(nextDownload.downloadLink), nextDownload);
                     }
                 }
                 else
@@ -897,8 +897,8 @@ namespace TelsaLix.UI
 
             // Scrollbar value is one more than the row to show, clamped to 0; e.g. value 5 scrolls
             // row 4 to the top.
-            int num = (this.mScrollBar.Value - 1 >= 0) ? (this.mScrollBar.Value - 1) : 0;
-            this.mGrid.FirstDisplayedScrollingRowIndex = this.mGrid.Rows[num].Index;
+            int rowIndex = (this.mScrollBar.Value - 1 >= 0) ? (this.mScrollBar.Value - 1) : 0;
+            this.mGrid.FirstDisplayedScrollingRowIndex = this.mGrid.Rows[rowIndex].Index;
         }
 
         public void OnTabSelected(int intoTab)
