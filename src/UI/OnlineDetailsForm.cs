@@ -51,16 +51,16 @@ namespace TelsaLix.UI
         static string mWebname;
         static string mDescription;
 
-        bool CheckStringChineseUn(char t)
+        bool IsChineseChar(char t)
         {
-            bool hasFind = false;
+            bool isChinese = false;
             // Range 0x4E00-0x9FBB covers the CJK unified ideographs; characters outside it count
             // as "other".
             if (t >= 0x4E00 && t <= 0x9FBB)
             {
-                hasFind = true;
+                isChinese = true;
             }
-            return hasFind;
+            return isChinese;
         }
 
 
@@ -85,7 +85,7 @@ namespace TelsaLix.UI
                     other++;
                     continue;
                 }
-                if (CheckStringChineseUn(t))
+                if (IsChineseChar(t))
                 {
                     chineseWord++;
                     continue;
@@ -137,27 +137,27 @@ namespace TelsaLix.UI
                         // Height is clamped to 80..200 px. For example, a count of 50 gives 80,
                         // 150 gives 150, and 300 gives 200.
                         descLen = descLen > 80 ? (descLen > 200? 200 : descLen) : 80;
-                        RichTextBox richTextBox1 = new RichTextBox();
-                        richTextBox1.Text = mDescription;
-                        richTextBox1.Size = new Size(270, descLen);
-                        richTextBox1.Location = new Point(10, startY);
-                        richTextBox1.Font = new Font("微软雅黑", 11F, FontStyle.Regular, GraphicsUnit.Point,
+                        RichTextBox descriptionBox = new RichTextBox();
+                        descriptionBox.Text = mDescription;
+                        descriptionBox.Size = new Size(270, descLen);
+                        descriptionBox.Location = new Point(10, startY);
+                        descriptionBox.Font = new Font("微软雅黑", 11F, FontStyle.Regular, GraphicsUnit.Point,
         ((byte)(134)));
-                        richTextBox1.BorderStyle = BorderStyle.None;
-                        richTextBox1.Enabled = false;
-                        richTextBox1.BackColor = Color.White;
-                        this.ScreenPanel.Controls.Add(richTextBox1);
+                        descriptionBox.BorderStyle = BorderStyle.None;
+                        descriptionBox.Enabled = false;
+                        descriptionBox.BackColor = Color.White;
+                        this.ScreenPanel.Controls.Add(descriptionBox);
                         startY += descLen + 5;
 
                         continue;
                     }
 
-                    PictureBox box1 = new PictureBox();
-                    box1.Size = new Size(280, 260);
-                    box1.ImageLocation = item.Value.thumb;
-                    box1.SizeMode = PictureBoxSizeMode.Zoom;
-                    box1.Location = new Point(startX, startY);
-                    this.ScreenPanel.Controls.Add(box1);
+                    PictureBox shotBox = new PictureBox();
+                    shotBox.Size = new Size(280, 260);
+                    shotBox.ImageLocation = item.Value.thumb;
+                    shotBox.SizeMode = PictureBoxSizeMode.Zoom;
+                    shotBox.Location = new Point(startX, startY);
+                    this.ScreenPanel.Controls.Add(shotBox);
                     startY += 265;
 
 
@@ -184,38 +184,38 @@ namespace TelsaLix.UI
                     ALog.D("已经变化了名字！忽略");
                     return 0;
                 }
-                string[] lists = result.Split('\n');
+                string[] lines = result.Split('\n');
                 int realLen = 0;
                 lock (this)
                 {
                     bool hasFindThumb = false;
                     ScreenMapDic.Clear();
-                    for (int i = 0, len = lists.Length; i < len; i++)
+                    for (int i = 0, len = lines.Length; i < len; i++)
                     {
                         // Only the first matching line is taken as the cover; its fourth quoted
                         // field is the address.
-                        if (lists[i].Contains("<img class=\"aspect_fill\"") && !hasFindThumb)
+                        if (lines[i].Contains("<img class=\"aspect_fill\"") && !hasFindThumb)
                         {
                             hasFindThumb = true;
-                            string[] tmp = lists[i].Split('"');
+                            string[] fields = lines[i].Split('"');
                             ScreenMapDic.Add("" + realLen, new ScreenshotMap()
                             {
-                                thumb = tmp[3],
-                                real = tmp[3]
+                                thumb = fields[3],
+                                real = fields[3]
                             });
                             realLen++;
                         }
-                        if (lists[i].Contains("screenshot__container"))
+                        if (lines[i].Contains("screenshot__container"))
                         {
-                            string[] tmp = lists[i].Split('"');
+                            string[] thumbFields = lines[i].Split('"');
                             // The line after a container holds the full-size link, so i skips past
                             // it.
                             i++;
-                            string[] tmp1 = lists[i].Split('"');
+                            string[] realFields = lines[i].Split('"');
                             ScreenMapDic.Add("" + realLen, new ScreenshotMap()
                             {
-                                thumb = tmp[3],
-                                real = tmp1[3]
+                                thumb = thumbFields[3],
+                                real = realFields[3]
                             });
                             realLen++;
                         }
@@ -256,18 +256,18 @@ namespace TelsaLix.UI
             {
                 return;
             }
-            var temp = this.Location;
-            temp.X -= 1000;
-            mMainForm.Location = temp;
+            var mainLocation = this.Location;
+            mainLocation.X -= 1000;
+            mMainForm.Location = mainLocation;
         }
 
         private void OnlineDetailsForm_Load(object sender, EventArgs e)
         {
             // Opens 1000 px to the right of the main form; OnlineDetailsForm_Move uses the same
             // offset.
-            var temp = mMainForm.Location;
-            temp.X += 1000;
-            this.Location = temp;
+            var location = mMainForm.Location;
+            location.X += 1000;
+            this.Location = location;
         }
 
         private void InitializeComponent()

@@ -29,15 +29,15 @@ namespace TelsaLix.UI
 
         public static void MoveByMain(MainForm f)
         {
-            Point temp = f.Location;
-            temp.X += 1000;
+            Point rightLocation = f.Location;
+            rightLocation.X += 1000;
             if (sRightOpened)
             {
-                sRightForm.Location = temp;
+                sRightForm.Location = rightLocation;
             }
             if (sRecommendForm != null)
             {
-                sRecommendForm.Location = temp;
+                sRecommendForm.Location = rightLocation;
             }
         }
 
