@@ -384,7 +384,7 @@ namespace TelsaLix.UI
 
         public MetroButton GenPageNumButton(int x, int num)
         {
-            MetroButton tmp = new MetroButton
+            return new MetroButton
             {
                 Name = "pageNum" + num,
                 Text = "" + num,
@@ -394,7 +394,6 @@ namespace TelsaLix.UI
                 Parent = mGroupBox,
                 Dock = DockStyle.Right
             };
-            return tmp;
         }
 
         private void UpdateDataFillPageGroup(int total, int current)
@@ -684,8 +683,7 @@ namespace TelsaLix.UI
             }
             if (e.RowIndex >= 0)
             {
-                DataGridViewColumn dataGridViewColumn = this.mGrid.Columns[e.ColumnIndex];
-                string name = dataGridViewColumn.Name;
+                string name = this.mGrid.Columns[e.ColumnIndex].Name;
                 if (name == "OLActionButtonColumn")
                 {
                     if (LocalCheckUpdateCache.IsChecking())
@@ -964,13 +962,11 @@ namespace TelsaLix.UI
         {
             if (obj is AddonObject)
             {
-                AddonObject addonObject = (AddonObject)obj;
-                webname = addonObject.webname;
+                webname = ((AddonObject)obj).webname;
             }
             else if (obj is DirInfo)
             {
-                DirInfo dirInfo = (DirInfo)obj;
-                webname = dirInfo.webname;
+                webname = ((DirInfo)obj).webname;
             }
             else
             {
@@ -1011,7 +1007,6 @@ namespace TelsaLix.UI
             {
                 return;
             }
-            int addonIndex = 0;
             lock (mLoadedAddonList)
             {
                 // No rows means the page is reloading; the status is not recorded either in that
@@ -1020,7 +1015,7 @@ namespace TelsaLix.UI
                 {
                     return;
                 }
-                for (int i = addonIndex; i < mLoadedAddonList.Count; i++)
+                for (int i = 0; i < mLoadedAddonList.Count; i++)
                 {
                     if (mLoadedAddonList[i].webname.Equals(webname))
                     {
@@ -1057,13 +1052,12 @@ namespace TelsaLix.UI
             {
                 return;
             }
-            int addonIndex = 0;
             lock (mLoadedAddonList)
             {
                 if (mGrid.Rows.Count > 0)
                 {
                     // iterator
-                    for (int i = addonIndex; i < mLoadedAddonList.Count; i++)
+                    for (int i = 0; i < mLoadedAddonList.Count; i++)
                     {
                         if (mLoadedAddonList[i].webname.Equals(webname))
                         {
@@ -1136,14 +1130,13 @@ namespace TelsaLix.UI
 
             // Rescans local add-ons before the row is set to up to date.
             MainForm.sLocalScanner.NotifyScannerListeners(false);
-            int addonIndex = 0;
             lock (mLoadedAddonList)
             {
                 if (mGrid.Rows.Count == 0)
                 {
                     return;
                 }
-                for (int i = addonIndex; i < mLoadedAddonList.Count; i++)
+                for (int i = 0; i < mLoadedAddonList.Count; i++)
                 {
                     if (mLoadedAddonList[i].webname.Equals(webname))
                     {
@@ -1203,7 +1196,6 @@ namespace TelsaLix.UI
                     status = "最新";
                     break;
             }
-            int addonIndex = 0;
             lock (mLoadedAddonList)
             {
                 if (mGrid.Rows.Count == 0)
@@ -1212,7 +1204,7 @@ namespace TelsaLix.UI
                 }
                 // Iterates over grid rows but indexes mLoadedAddonList, relying on both having the
                 // same length.
-                for (int i = addonIndex; i < mGrid.Rows.Count; i++)
+                for (int i = 0; i < mGrid.Rows.Count; i++)
                 {
                     if (mLoadedAddonList[i].webname.Equals(dirInfo.webname))
                     {

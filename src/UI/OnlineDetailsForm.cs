@@ -32,7 +32,7 @@ namespace TelsaLix.UI
             mDescription = desc;
             RightFormControl.sRightForm.Text = "截图预览 - " + mWebname;
             RightFormControl.sRightForm.BringToFront();
-            ((OnlineDetailsForm)RightFormControl.sRightForm).StartWebnameScreenshots();
+            RightFormControl.sRightForm.StartWebnameScreenshots();
             RightFormControl.sRightOpened = true;
         }
 
