@@ -228,8 +228,7 @@ namespace TelsaLix.UI
 
         private void SearchBoxKeyDown(object sender, KeyEventArgs e)
         {
-            // Key code 13 is Enter.
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 SearchWords(mSearchTextBox.Text);
             }
