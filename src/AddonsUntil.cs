@@ -84,10 +84,10 @@ namespace TelsaLix
                     var avatarNode = node.SelectSingleNode(".//div[@class='list-item__avatar']");
                     if (avatarNode != null)
                     {
-                        var avatatChileNode = avatarNode.SelectSingleNode(".//img");
-                        if (avatatChileNode != null)
+                        var avatarImgNode = avatarNode.SelectSingleNode(".//img");
+                        if (avatarImgNode != null)
                         {
-                            addon.src = avatatChileNode.GetAttributeValue("src", "");
+                            addon.src = avatarImgNode.GetAttributeValue("src", "");
                         }
                         else
                         {
@@ -237,8 +237,8 @@ namespace TelsaLix
                         }
                     }
                 }
-                var ac_rootNode = rootNode.SelectNodes("//div[@class='item']");
-                foreach (HtmlNode node in ac_rootNode)
+                var item_nodes = rootNode.SelectNodes("//div[@class='item']");
+                foreach (HtmlNode node in item_nodes)
                 {
                     Addon178Info addon = new Addon178Info();
                     addon.addonname = node.SelectSingleNode(".//a[@target='_blank']").InnerText;
@@ -298,19 +298,19 @@ namespace TelsaLix
                 }
             }
 
-            var ac_rootNode = rootNode.SelectNodes("//li[@class='project-list-item']");
+            var project_nodes = rootNode.SelectNodes("//li[@class='project-list-item']");
 
-            foreach (HtmlNode node in ac_rootNode)
+            foreach (HtmlNode node in project_nodes)
             {
-                bool has_pic = true;
+                bool no_pic = true;
                 AddonObject addon = new AddonObject();
                 // When this figure is present, the image and the name come from its img (src and
                 // alt). Otherwise the name is read from the h2 further down and src is set to "".
-                var track_40_node = node.SelectSingleNode(".//figure[@class='']");
-                if (track_40_node != null)
+                var figure_node = node.SelectSingleNode(".//figure[@class='']");
+                if (figure_node != null)
                 {
-                    has_pic = false;
-                    var img_node = track_40_node.SelectSingleNode(".//img");
+                    no_pic = false;
+                    var img_node = figure_node.SelectSingleNode(".//img");
                     addon.src = img_node.GetAttributeValue("src", "");
                     addon.addonname = StringFormat.HtmlEntitiesEncode(img_node.GetAttributeValue("alt", ""));
                 }
@@ -326,7 +326,7 @@ namespace TelsaLix
                 var download_urlnode = node.SelectSingleNode(".//div[@class='list-item__actions']").SelectSingleNode(".//a[@class='button button--download button--cta button--icon align-center']");
                 addon.href = download_urlnode.GetAttributeValue("href", "");
                 addon.webname = herf2webname(addon.href);
-                if (has_pic == true)
+                if (no_pic == true)
                 {
                     var title_node = node.SelectSingleNode(".//div[@class='list-item__details xs-mg-r-1']").SelectSingleNode(".//h2");
                     addon.addonname = StringFormat.HtmlEntitiesEncode(title_node.InnerText.Replace("\n", "").Trim());
@@ -434,15 +434,15 @@ namespace TelsaLix
                     {
                         // Anything after '?' in the avatar link is dropped, so href keeps only the
                         // path. Split always returns at least one element.
-                        var wab_herf = avatarNode.GetAttributeValue("href", "").Split('?');
-                        if(wab_herf.Length > 0)
+                        var href_parts = avatarNode.GetAttributeValue("href", "").Split('?');
+                        if(href_parts.Length > 0)
                         {
-                           addon.href = wab_herf[0];
+                           addon.href = href_parts[0];
                         }
-                        var avatatChileNode = avatarNode.SelectSingleNode(".//img");
-                        if (avatatChileNode != null)
+                        var avatarImgNode = avatarNode.SelectSingleNode(".//img");
+                        if (avatarImgNode != null)
                         {
-                            addon.src = avatatChileNode.GetAttributeValue("src", "");
+                            addon.src = avatarImgNode.GetAttributeValue("src", "");
                         }
 
                     }
@@ -561,26 +561,26 @@ namespace TelsaLix
                         if (a_node != null)
                         {
                             cate.category = StringFormat.HtmlEntitiesEncode(a_node.InnerText);
-                            string test = a_node.GetAttributeValue("href", "");
-                            string strinme = "";
-                            if (test.Length > WowInterfaceBase.Length)
+                            string href = a_node.GetAttributeValue("href", "");
+                            string relative_href = "";
+                            if (href.Length > WowInterfaceBase.Length)
                             {
-                                strinme = test.Substring(WowInterfaceBase.Length, test.Length - (WowInterfaceBase.Length));
+                                relative_href = href.Substring(WowInterfaceBase.Length, href.Length - (WowInterfaceBase.Length));
                             }
-                            cate.href = strinme.Length > 0 ? strinme : test;
+                            cate.href = relative_href.Length > 0 ? relative_href : href;
                             cate.src = "";
                             HtmlNode span_node = node.SelectSingleNode(".//span");
                             if (span_node != null)
                             {
                                 // The count is the first word of the span. For example, "123
                                 // files" gives 123. A non-numeric first word leaves count at 0.
-                                string[] cou_arr = span_node.InnerText.Trim().Split(' ');
-                                if (cou_arr.Length > 0)
+                                string[] count_words = span_node.InnerText.Trim().Split(' ');
+                                if (count_words.Length > 0)
                                 {
-                                    string a_str = cou_arr[0];
-                                    if (isNum(a_str))
+                                    string first_word = count_words[0];
+                                    if (isNum(first_word))
                                     {
-                                        cate.count = Convert.ToInt32(a_str);
+                                        cate.count = Convert.ToInt32(first_word);
                                     }
                                 }
                             }
@@ -601,7 +601,7 @@ namespace TelsaLix
         /// </summary>
         public static List<AddonObject> GetWowInterfaceAddons(string cate_href, ref int total_page, ref string cid, int page_num = 1)
         {
-            List<AddonObject> addon_dic = new List<AddonObject>();
+            List<AddonObject> addons = new List<AddonObject>();
             try
             {
                 string url = WowInterfaceBase + cate_href;
@@ -609,22 +609,22 @@ namespace TelsaLix
                     url = string.Format("http://www.wowinterface.com/downloads/index.php?cid={0}&sb=dec_date&so=desc&pt=f&page={1}", cid, page_num);
                 HtmlNode rootNode = GetUrlRootNode(url);
                 if (rootNode == null)
-                    return addon_dic;
+                    return addons;
                 var page_ns = rootNode.SelectNodes(".//td[@class='vbmenu_control']");
                 foreach(HtmlNode page_n in page_ns ?? new HtmlNodeCollection(null))
                 {
                     if (page_n.InnerText != null)
                     {
-                        string[] te = page_n.InnerText.Split(' ');
+                        string[] words = page_n.InnerText.Split(' ');
                         
-                        foreach (var t in te)
+                        foreach (var word in words)
                         {
-                            if (isNum(t))
+                            if (isNum(word))
                             {
-                                int temp = Convert.ToInt32(t);
+                                int page_count = Convert.ToInt32(word);
                                 // Keeps the largest number found in any pager cell. total_page is
                                 // never reset, so it only grows across calls.
-                                total_page = total_page > temp ? total_page : temp;
+                                total_page = total_page > page_count ? total_page : page_count;
                             }
                         }
                     }
@@ -676,9 +676,9 @@ namespace TelsaLix
                         {
                             // Keeps only the first word. For example, "1234 Downloads" gives
                             // "1234".
-                            string[] test1 = down_node.InnerText.Trim().Split(' ');
-                            if (test1.Length > 0)
-                                addon.downloaded = test1[0];
+                            string[] download_words = down_node.InnerText.Trim().Split(' ');
+                            if (download_words.Length > 0)
+                                addon.downloaded = download_words[0];
                         }
 
                         var time_node = summary_node.SelectSingleNode(".//div[@class='updated']");
@@ -687,14 +687,14 @@ namespace TelsaLix
                             addon.displayTime = time_node.InnerText;
                         }
                     }
-                    addon_dic.Add(addon);
+                    addons.Add(addon);
                 }
             }
             catch (System.Exception e)
             {
                 ALog.E(e.ToString());
             }
-            return addon_dic;
+            return addons;
         }
 
         public static AddonSelf GetWowInterfaceAddonDetail(string addon_url)
@@ -705,11 +705,11 @@ namespace TelsaLix
                 HtmlNode rootNode = GetUrlRootNode(addon_url);
                 if (rootNode == null)
                     return null;
-                var ul_node = rootNode.SelectSingleNode(".//div[@class='tomboxinner']//table");
-                if (ul_node != null)
+                var table_node = rootNode.SelectSingleNode(".//div[@class='tomboxinner']//table");
+                if (table_node != null)
                 {
-                    var trs_node = ul_node.SelectNodes(".//tr");
-                    foreach (var node in trs_node)
+                    var tr_nodes = table_node.SelectNodes(".//tr");
+                    foreach (var node in tr_nodes)
                     {
                         string title = "";
                         var tds = node.SelectNodes(".//td");
@@ -828,14 +828,14 @@ namespace TelsaLix
             foreach (HtmlNode node in project_rootNode)
             {
                 AddonObject addon = new AddonObject();
-                var avarar_node = node.SelectSingleNode(".//div[@class ='avatar']//img");
-                if (avarar_node == null)
+                var avatar_node = node.SelectSingleNode(".//div[@class ='avatar']//img");
+                if (avatar_node == null)
                 {
                     addon.src = "";
                 }
                 else
                 {
-                    addon.src = avarar_node.GetAttributeValue("src", "");
+                    addon.src = avatar_node.GetAttributeValue("src", "");
                 }
                 var detail_node_name = node.SelectSingleNode(".//div[@class='name-wrapper overflow-tip']//a");
                 if (detail_node_name != null)
@@ -857,11 +857,11 @@ namespace TelsaLix
         }
 
 
-        public static List<AddonCategory>  GetCurseAddonCategoryListFromFile(string path)
+        public static List<AddonCategory>  GetCurseAddonCategoryListFromFile(string json)
         {
             List<AddonCategory> newcates = new List<AddonCategory>();
             // The argument is parsed as JSON text. No file is opened here.
-            var temp = JsonConvert.DeserializeAnonymousType(path, newcates);
+            var temp = JsonConvert.DeserializeAnonymousType(json, newcates);
             return temp;
         }
 
@@ -992,52 +992,52 @@ namespace TelsaLix
                 foreach (HtmlNode node in member_nodes)
                 {
                     string title_about_member = "";
-                    string authers_num = "";
-                    var authors_node = node.SelectSingleNode(".//span[@class='member__title']");
-                    if (authors_node != null)
+                    string member_names = "";
+                    var member_title_node = node.SelectSingleNode(".//span[@class='member__title']");
+                    if (member_title_node != null)
                     {
                         // The names of all members under one title are joined with two spaces,
                         // then trimmed at the ends.
-                        title_about_member = authors_node.InnerText.Trim();
-                        foreach(HtmlNode auther_node in node.SelectNodes(".//span[@class='member__name']"))
+                        title_about_member = member_title_node.InnerText.Trim();
+                        foreach(HtmlNode member_node in node.SelectNodes(".//span[@class='member__name']"))
                         {
-                            authers_num += auther_node.SelectSingleNode(".//a").InnerText.Trim();
-                            authers_num += "  ";
+                            member_names += member_node.SelectSingleNode(".//a").InnerText.Trim();
+                            member_names += "  ";
                         }
-                        authers_num = authers_num.Trim();
+                        member_names = member_names.Trim();
                         if(title_about_member == "Author:")
                         {
-                            addon.author = authers_num;
+                            addon.author = member_names;
                         }
                         else if (title_about_member == "Translator:")
                         {
-                            addon.translator = authers_num;
+                            addon.translator = member_names;
                         }
                         else if (title_about_member == "Owner:")
                         {
-                            addon.owner = authers_num;
+                            addon.owner = member_names;
                         }
                         else if (title_about_member == "Former Author:")
                         {
-                            addon.former_author = authers_num;
+                            addon.former_author = member_names;
                         }
                         else if (title_about_member == "Contributor:")
                         {
-                            addon.contributor = authers_num;
+                            addon.contributor = member_names;
                         }
                     }
                     else
                     {
                         string member_title = "";
-                        var times = node.SelectNodes(".//span");
+                        var span_nodes = node.SelectNodes(".//span");
                         // Spans come as label, then value. A span that matches no known label
                         // becomes the current label, and the span after a known label is read as
                         // its value.
-                        foreach (HtmlNode time in times)
+                        foreach (HtmlNode span_node in span_nodes)
                         {
                             if (member_title == "Total Downloads:")
                             {
-                                addon.downloaded = time.InnerText.Trim();
+                                addon.downloaded = span_node.InnerText.Trim();
                             }
                             else if (member_title == "Updated:")
                             {
@@ -1047,31 +1047,31 @@ namespace TelsaLix
                                 addon.updated = content_node.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
                                 if(string.IsNullOrEmpty(addon.updated))
                                 {
-                                    addon.updated = time.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
+                                    addon.updated = span_node.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
                                 }
                             }
                             else if (member_title == "Created:")
                             {
-                                addon.created = time.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
+                                addon.created = span_node.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']").GetAttributeValue("data-epoch", "");
                             }
                             else
                             {
-                                member_title = time.InnerText.Trim();
+                                member_title = span_node.InnerText.Trim();
                             }
                             
                         }
                         
                     }
                 }
-                var gaga = rootNode.SelectSingleNode("//span[@class='stats--game-version']");
-                if(gaga != null)
+                var game_version_node = rootNode.SelectSingleNode("//span[@class='stats--game-version']");
+                if(game_version_node != null)
                 {
                     // "Game Version: 8.0.1" splits into two parts. The second keeps its leading
                     // space, giving " 8.0.1".
-                    string[] test = gaga.InnerText.Split(':');
-                    if (test.Length == 2)
+                    string[] version_parts = game_version_node.InnerText.Split(':');
+                    if (version_parts.Length == 2)
                     {
-                        addon.game_verison = test[1];
+                        addon.game_verison = version_parts[1];
                     }
                 }
             }
