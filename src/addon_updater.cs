@@ -123,7 +123,7 @@ public class WebParser:util.AsyncUtil
         /// </summary>
         private static bool GetReleaseFromCurseAddonDownload(bool debug = false) {
             string content = httpUtil.HttpUtilWrapper.GetWithCookiesBetter(debug ? "https://mirerel.example/addonupdaterpage/" : "https://wow.curseforge.com/projects/addonupdater");
-            string[] strs = content.Split('\n');
+            string[] lines = content.Split('\n');
             string zipName = null;
             string lastVer = "";
             //清空当前的真实插件目录的AddonUpdater
@@ -131,9 +131,9 @@ public class WebParser:util.AsyncUtil
             {
                 Utils.DelectDir(UI.MainForm.GetLocalAddonsDir() + "\\AddonUpdater", true);
             }
-            foreach (string str in strs) {
-                if (str.ToLower().Contains(".zip")) {
-                    lastVer = GetValue(str, "AddonUpdaterv", ".zip");
+            foreach (string line in lines) {
+                if (line.ToLower().Contains(".zip")) {
+                    lastVer = GetValue(line, "AddonUpdaterv", ".zip");
                     zipName = "AddonUpdaterV" + lastVer + ".zip";
                     if (!File.Exists(Utils.GetMyDocumentPath() + "\\checkversion\\AddonUpdater\\AddonUpdater.toc")) {
                         //没有情况下重新下载，
@@ -341,16 +341,16 @@ namespace TelsaLix.zipUntil
 		/// </summary>
 		public static void GetFilesRecursion(string pathname, ref List<string> file_list, ref List<string> folder_list)
 		{
-			string[] filename = Directory.GetFiles(pathname);
+			string[] files = Directory.GetFiles(pathname);
 			folder_list.Add(pathname);
 
-			foreach (string file in filename)
+			foreach (string file in files)
 			{
 				file_list.Add(file);
 			}
 
-			string[] directory = Directory.GetDirectories(pathname);
-			foreach (string dir in directory)
+			string[] directories = Directory.GetDirectories(pathname);
+			foreach (string dir in directories)
 			{
 				GetFilesRecursion(dir, ref file_list, ref folder_list);
 			}
@@ -386,12 +386,12 @@ namespace TelsaLix.zipUntil
 						}
 
 						string[] filenames = Directory.GetFiles(SrcFileFolder);
-						List<string> dic_files = new List<string>();
-						List<string> dic_folders = new List<string>();
+						List<string> file_list = new List<string>();
+						List<string> folder_list = new List<string>();
 
-						GetFilesRecursion(SrcFileFolder, ref dic_files, ref dic_folders);
+						GetFilesRecursion(SrcFileFolder, ref file_list, ref folder_list);
 
-						foreach (var folder in dic_folders)
+						foreach (var folder in folder_list)
 						{
 							string addDir = "";
 							if (folder.Length >= nPosStart)
@@ -405,7 +405,7 @@ namespace TelsaLix.zipUntil
 							zip.AddDirectory(addDir);
 						}
 
-						foreach (var file in dic_files)
+						foreach (var file in file_list)
 						{
 							string addDir = "";
 							if (file.Length >= nPosStart)
@@ -455,10 +455,10 @@ namespace TelsaLix.zipUntil
 			try
 			{
 				string[] filenames = Directory.GetFiles(SrcFileFolder);
-				List<string> dic_files = new List<string>();
-				List<string> dic_folders = new List<string>();
+				List<string> file_list = new List<string>();
+				List<string> folder_list = new List<string>();
 
-				GetFilesRecursion(SrcFileFolder, ref dic_files, ref dic_folders);
+				GetFilesRecursion(SrcFileFolder, ref file_list, ref folder_list);
 
 				if (File.Exists(ZipFilePath))
 				{
@@ -468,12 +468,12 @@ namespace TelsaLix.zipUntil
 				zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(ZipFilePath);
 				zip.BeginUpdate();
 
-				foreach (var folder in dic_folders)
+				foreach (var folder in folder_list)
 				{
 					zip.AddDirectory(folder);
 				}
 
-				foreach (var file in dic_files)
+				foreach (var file in file_list)
 				{
 					zip.Add(file);
 				}
@@ -499,21 +499,21 @@ namespace TelsaLix.zipUntil
 				zipInputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zipFilePath));
 				while (true)
 				{
-					ICSharpCode.SharpZipLib.Zip.ZipEntry dir;
-					if ((dir = zipInputStream.GetNextEntry()) != null)
+					ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+					if ((entry = zipInputStream.GetNextEntry()) != null)
 					{
-						string directoryName = Path.GetDirectoryName(dir.Name);
-						string fileName = Path.GetFileName(dir.Name);
-						if (fileName == "" && dir.Name.IndexOf("/") == dir.Name.Length - 1)
+						string directoryName = Path.GetDirectoryName(entry.Name);
+						string fileName = Path.GetFileName(entry.Name);
+						if (fileName == "" && entry.Name.IndexOf("/") == entry.Name.Length - 1)
 						{
-							AddonFolder.Add(dir.Name);
+							AddonFolder.Add(entry.Name);
 						}
 						if (Path.GetExtension(fileName).ToLower() == ".toc")
 						{
-							toc_files.Add(dir.Name);
+							toc_files.Add(entry.Name);
 						}
 												
-						FileList.Add(dir.Name);
+						FileList.Add(entry.Name);
 					}
 					else
 					{
@@ -550,11 +550,11 @@ namespace TelsaLix.zipUntil
 				string lastDirectory = "";
 				while (true)
 				{
-					ICSharpCode.SharpZipLib.Zip.ZipEntry dir;
-					if ((dir = zipInputStream.GetNextEntry()) != null)
+					ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+					if ((entry = zipInputStream.GetNextEntry()) != null)
 					{
-						DateTime dateTime = dir.DateTime;
-						string directoryName = Path.GetDirectoryName(dir.Name);
+						DateTime dateTime = entry.DateTime;
+						string directoryName = Path.GetDirectoryName(entry.Name);
 						if (!lastDirectory.Equals(directoryName) && directoryName.Length > 0
 							&& IsInsideFolder(DestPath, DestPath + "\\" + directoryName))
 						{
@@ -586,17 +586,17 @@ namespace TelsaLix.zipUntil
 				string lastDirectory = "";
 				while (true)
 				{
-					ICSharpCode.SharpZipLib.Zip.ZipEntry dir;
-					if ((dir = zipInputStream.GetNextEntry()) != null)
+					ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+					if ((entry = zipInputStream.GetNextEntry()) != null)
 					{
-						DateTime dateTime = dir.DateTime;
+						DateTime dateTime = entry.DateTime;
 
-						if (!IsInsideFolder(DestPath, DestPath + "\\" + dir.Name))
+						if (!IsInsideFolder(DestPath, DestPath + "\\" + entry.Name))
 						{
 							continue;
 						}
 
-						string directoryName = Path.GetDirectoryName(dir.Name);
+						string directoryName = Path.GetDirectoryName(entry.Name);
 						if (!lastDirectory.Equals(directoryName) && directoryName.Length > 0)
 						{
 							Directory.CreateDirectory(DestPath + "\\" + directoryName);
@@ -605,11 +605,11 @@ namespace TelsaLix.zipUntil
 							Directory.SetLastWriteTime(DestPath + "\\" + directoryName, dateTime);
 						}
 
-						string fileName = Path.GetFileName(dir.Name);
+						string fileName = Path.GetFileName(entry.Name);
 
 						if (fileName != string.Empty)
 						{
-							using (FileStream fileStream = File.Create(DestPath + "\\" + dir.Name))
+							using (FileStream fileStream = File.Create(DestPath + "\\" + entry.Name))
 							{
 								int count = 2048;
 								byte[] data = new byte[2048];
@@ -623,7 +623,7 @@ namespace TelsaLix.zipUntil
 									fileStream.Write(data, 0, count);
 								}
 							}
-							File.SetLastWriteTime(DestPath + "\\" + dir.Name, dateTime);
+							File.SetLastWriteTime(DestPath + "\\" + entry.Name, dateTime);
 						}
 					}
 					else
