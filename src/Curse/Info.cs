@@ -110,9 +110,9 @@ namespace TelsaLix.Curse
             return JsonConvert.SerializeObject(o);
         }
 
-        public static string ToInsertInfoJson(InsertInfo ii)
+        public static string ToInsertInfoJson(InsertInfo insertInfo)
         {
-            return JsonConvert.SerializeObject(ii);
+            return JsonConvert.SerializeObject(insertInfo);
         }
 
         /// <summary>
