@@ -251,8 +251,7 @@ namespace TelsaLix
                         var array = herf.Split('/');
                         if (array.Length > 0)
                         {
-                            int pos = array.Length - 1;
-                            addon.zipname = array[pos];
+                            addon.zipname = array[array.Length - 1];
                         }
                     }
                     addons.Add(addon);
@@ -861,8 +860,7 @@ namespace TelsaLix
         {
             List<AddonCategory> newcates = new List<AddonCategory>();
             // The argument is parsed as JSON text. No file is opened here.
-            var temp = JsonConvert.DeserializeAnonymousType(json, newcates);
-            return temp;
+            return JsonConvert.DeserializeAnonymousType(json, newcates);
         }
 
         public static void SaveCurseAddonCategoryListToFile()

@@ -385,7 +385,6 @@ namespace TelsaLix.zipUntil
 							nPosStart = SrcFileFolder.Length - strNames[strNames.Length - 1].Length;
 						}
 
-						string[] filenames = Directory.GetFiles(SrcFileFolder);
 						List<string> file_list = new List<string>();
 						List<string> folder_list = new List<string>();
 
@@ -454,7 +453,6 @@ namespace TelsaLix.zipUntil
 
 			try
 			{
-				string[] filenames = Directory.GetFiles(SrcFileFolder);
 				List<string> file_list = new List<string>();
 				List<string> folder_list = new List<string>();
 
