@@ -99,9 +99,9 @@ namespace TelsaLix.Local
                     {
                         break;
                     }
-                    AddonSelf as1 = null;
-                    try { as1 = JsonConvert.DeserializeObject<AddonSelf>(line); } catch (JsonException) { }
-                    if (as1 != null) AddonSelfCachList[as1.webname] = as1;
+                    AddonSelf entry = null;
+                    try { entry = JsonConvert.DeserializeObject<AddonSelf>(line); } catch (JsonException) { }
+                    if (entry != null) AddonSelfCachList[entry.webname] = entry;
                 }while(!sr.EndOfStream);
             }
         }

@@ -106,30 +106,30 @@ namespace TelsaLix.Local
         /// <returns></returns>
         private static bool isMatchOneBasePage(string[] curAddonDirs, string[] targetAddonDirs)
         {
-            bool b = true;
-            foreach (string ss in targetAddonDirs)
+            bool allFound = true;
+            foreach (string markDir in targetAddonDirs)
             {
-                bool bbb = false;
+                bool found = false;
                 foreach (string s in curAddonDirs)
                 {
                     // Keeps the last part of the path, so "C:\Game\AddOns\ElvUI" becomes "ElvUI".
-                    string tempWow = Utils.GetDirName(s);
+                    string dirName = Utils.GetDirName(s);
                     // Ordinal, case-sensitive comparison, so "myslot" does not match "MySlot".
-                    if (ss == tempWow)
+                    if (markDir == dirName)
                     {
-                        bbb = true;
+                        found = true;
                         break;
                     }
                 }
                 // One missing marker is enough to decide there is no match, so the outer loop
                 // stops at once.
-                if (!bbb)
+                if (!found)
                 {
-                    b = false;
+                    allFound = false;
                     break;
                 }
             }
-            return b;
+            return allFound;
         }
 
         /// <summary>

@@ -43,14 +43,14 @@ namespace TelsaLix.Local
             // 加载缓存中的
             int totalPageNum = 0;
             // Only the first page reports the total page count.
-            bool isInline = (Info.TagetPageNum == 1);
+            bool isFirstPage = (Info.TagetPageNum == 1);
             CacheLoadType cacheType;
-            List<AddonObject> list1 = OnLinePageCache.GetCacheCategoryList(Info.Category,
+            List<AddonObject> cachedList = OnLinePageCache.GetCacheCategoryList(Info.Category,
                 out totalPageNum, out cacheType, Info.TagetPageNum);
 
             // A missing or empty cached page is treated as NONE_NETWORK, so the page is fetched
             // and shown from the network.
-            if (list1 == null || list1.Count == 0)
+            if (cachedList == null || cachedList.Count == 0)
             {
                 cacheType = CacheLoadType.NONE_NETWORK;
             }
@@ -63,15 +63,15 @@ namespace TelsaLix.Local
                 {
 
                     LoadedAddonList.Clear();
-                    foreach (var a in list1)
+                    foreach (var a in cachedList)
                     {
                         LoadedAddonList.Add(a);
                     }
                 }
 
-                list1.Clear();
+                cachedList.Clear();
 
-                if (isInline)
+                if (isFirstPage)
                 {
                     // 设置总的页数
                     CallbackTotalNum = totalPageNum;
@@ -124,7 +124,7 @@ namespace TelsaLix.Local
                 }
 
 
-                if (isInline)
+                if (isFirstPage)
                 {
                     // 设置总的页数
                     CallbackTotalNum = totalPageNum;

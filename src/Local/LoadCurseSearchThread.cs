@@ -21,13 +21,13 @@ namespace TelsaLix.Local
 
             int totalPageNum = 0;
             // Only the first page sets the total page count.
-            bool isInline = (Info.TagetPageNum == 1);
+            bool isFirstPage = (Info.TagetPageNum == 1);
             CacheLoadType cacheType;
-            List<AddonObject> list1 = OnLinePageCache.GetCacheQueryWordsList(Info.SearchWords, out totalPageNum, out cacheType, Info.TagetPageNum);
+            List<AddonObject> cachedList = OnLinePageCache.GetCacheQueryWordsList(Info.SearchWords, out totalPageNum, out cacheType, Info.TagetPageNum);
 
             // A missing or empty cached page is treated as NONE_NETWORK, so the page is fetched
             // and shown from the network.
-            if (list1 == null || list1.Count == 0)
+            if (cachedList == null || cachedList.Count == 0)
             {
                 cacheType = CacheLoadType.NONE_NETWORK;
             }
@@ -39,15 +39,15 @@ namespace TelsaLix.Local
                 {
 
                     LoadedAddonList.Clear();
-                    foreach (var a in list1)
+                    foreach (var a in cachedList)
                     {
                         LoadedAddonList.Add(a);
                     }
                 }
 
-                list1.Clear();
+                cachedList.Clear();
 
-                if (isInline)
+                if (isFirstPage)
                 {
                     // 设置总的页数
                     CallbackTotalNum = totalPageNum;
@@ -130,7 +130,7 @@ namespace TelsaLix.Local
                             Info.SearchWords, totalPageNum, Info.TagetPageNum);
                     }
 
-                    if (isInline)
+                    if (isFirstPage)
                     {
                         // 设置总的页数
                         CallbackTotalNum = totalPageNum;
@@ -165,11 +165,11 @@ namespace TelsaLix.Local
             // 加载缓存中的
 
             int totalPageNum = 0;
-            bool isInline = (Info.TagetPageNum == 1);
+            bool isFirstPage = (Info.TagetPageNum == 1);
             CacheLoadType cacheType;
-            List<AddonObject> list1 = OnLinePageCache.GetCacheQueryWordsList(Info.SearchWords, out totalPageNum, out cacheType, Info.TagetPageNum);
+            List<AddonObject> cachedList = OnLinePageCache.GetCacheQueryWordsList(Info.SearchWords, out totalPageNum, out cacheType, Info.TagetPageNum);
 
-            if (list1 == null || list1.Count == 0)
+            if (cachedList == null || cachedList.Count == 0)
             {
                 cacheType = CacheLoadType.NONE_NETWORK;
             }
@@ -181,15 +181,15 @@ namespace TelsaLix.Local
                 {
 
                     LoadedAddonList.Clear();
-                    foreach (var a in list1)
+                    foreach (var a in cachedList)
                     {
                         LoadedAddonList.Add(a);
                     }
                 }
 
-                list1.Clear();
+                cachedList.Clear();
 
-                if (isInline)
+                if (isFirstPage)
                 {
                     // 设置总的页数
                     CallbackTotalNum = totalPageNum;
@@ -287,7 +287,7 @@ namespace TelsaLix.Local
                             Info.SearchWords, totalPageNum, Info.TagetPageNum);
                     }
 
-                    if (isInline)
+                    if (isFirstPage)
                     {
                         // 设置总的页数
                         CallbackTotalNum = totalPageNum;

@@ -105,7 +105,7 @@ namespace TelsaLix.Local
             string saveFile = MainForm.sWowPath + "\\AddonUpdaterTemp\\AU备份\\" + webname + DateTime.Now.ToString("_yyyyMMdd-HH-mm-ss") +".zip";
  
             // 受影响的全路径
-            string sLocalAddonsDir = MainForm.GetLocalAddonsDir();
+            string localAddonsDir = MainForm.GetLocalAddonsDir();
             List<string> existDirs = new List<string>();
             lock (BAKCUPLOCK)
             {
@@ -113,12 +113,12 @@ namespace TelsaLix.Local
                 {
                     // Only folders that are currently present get zipped. Names with no matching
                     // folder are skipped.
-                    foreach (var di in Directory.GetDirectories(sLocalAddonsDir))
+                    foreach (var di in Directory.GetDirectories(localAddonsDir))
                     {
 
                         if (Utils.GetDirName(di).Equals(d))
                         {
-                            existDirs.Add(sLocalAddonsDir + "\\" + d);
+                            existDirs.Add(localAddonsDir + "\\" + d);
                             break;
                         }
                     }
@@ -196,11 +196,11 @@ namespace TelsaLix.Local
             {
                 foreach (string d in Directory.GetFiles(MainForm.sWowPath + "\\AddonUpdaterTemp\\AU备份"))
                 {
-                    string fn = Utils.GetDirName(d);
+                    string fileName = Utils.GetDirName(d);
                     // Strips the 22-character timestamp suffix. A file name shorter than that
                     // throws, and the catch ends the scan.
-                    string wn = fn.Substring(0, fn.Length - 22);
-                    if (wn.Equals(webname))
+                    string backupWebname = fileName.Substring(0, fileName.Length - 22);
+                    if (backupWebname.Equals(webname))
                     {
                         pathList.Add(d);
                     }

@@ -29,24 +29,24 @@ namespace TelsaLix.Local
         internal static long GetLatestFileTime(DirectoryInfo di)
         {
             long max = 0;
-            long tmp = 0;
+            long time = 0;
             foreach (FileInfo fi in di.GetFiles())
             {
                  
                 // Seconds since 1970 from LastWriteTimeUtc, on the same scale as the web updated
                 // value.
-                tmp = Convert.ToInt64((fi.LastWriteTimeUtc - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
-                if (tmp > max)
+                time = Convert.ToInt64((fi.LastWriteTimeUtc - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
+                if (time > max)
                 {
-                    max = tmp;
+                    max = time;
                 }
             }
             foreach (var sub in di.GetDirectories())
             {
-                tmp = GetLatestFileTime(sub);
-                if (tmp > max)
+                time = GetLatestFileTime(sub);
+                if (time > max)
                 {
-                    max = tmp;
+                    max = time;
                 }
             }
             return max;
@@ -104,25 +104,25 @@ namespace TelsaLix.Local
             // value.
             if (MainForm.sAddonSelfCheckCache.IsExpire(webname))
             {
-                AddonSelf as1 = AddonsUntil.GetAddonDetailByWebname(webname);
-                if (as1 != null)
+                AddonSelf detail = AddonsUntil.GetAddonDetailByWebname(webname);
+                if (detail != null)
                 {
-                    as1.query_time = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
+                    detail.query_time = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
                     try
                     {
                         // Results without updated are not cached, so they are requested again on
                         // the next check.
-                        if ((as1.updated == null)||(as1.updated.Equals("null")))
+                        if ((detail.updated == null)||(detail.updated.Equals("null")))
                         {
                             mHasUpdate = -1;
                         }
                         else
                         {
                             // 把网页信息加入到缓存中
-                            MainForm.sAddonSelfCheckCache.Set(webname, as1);
+                            MainForm.sAddonSelfCheckCache.Set(webname, detail);
 
                             // 网页的updated和本地的updated做比较
-                            long webUpdated = Int64.Parse(as1.updated);
+                            long webUpdated = Int64.Parse(detail.updated);
                             long localUpdated = GetOldTimestamp(webUpdated);
                             // 把本地的实时updated刷新到界面上
                             if (mCollection.obj is DirInfo)
@@ -193,11 +193,11 @@ namespace TelsaLix.Local
         private IAfterCheckedWebname CheckCb = null;
         readonly int CheckNum;
 
-        public CheckWebnameFunc(Control contr, IAfterCheckedWebname ccb, string wn, int num) : base(contr)
+        public CheckWebnameFunc(Control control, IAfterCheckedWebname callback, string webname, int checkNum) : base(control)
         {
-            CheckCb = ccb;
-            Webname = wn;
-            CheckNum = num;
+            CheckCb = callback;
+            Webname = webname;
+            CheckNum = checkNum;
         }
 
         public override void CompletedInMain(object tag)
@@ -213,17 +213,17 @@ namespace TelsaLix.Local
         {
             if (MainForm.sAddonSelfCheckCache.IsExpire(Webname))
             {
-                AddonSelf as1 = AddonsUntil.GetAddonDetailByWebname(Webname);
-                if (as1 != null)
+                AddonSelf detail = AddonsUntil.GetAddonDetailByWebname(Webname);
+                if (detail != null)
                 {
-                    as1.query_time = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
-                    if ((as1.updated != null) && (!as1.updated.Equals("null")))
+                    detail.query_time = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
+                    if ((detail.updated != null) && (!detail.updated.Equals("null")))
                     {
                         // 把网页信息加入到缓存中
-                        MainForm.sAddonSelfCheckCache.Set(Webname, as1);
+                        MainForm.sAddonSelfCheckCache.Set(Webname, detail);
                     }
 
-                    CallbackSelf = as1;
+                    CallbackSelf = detail;
                 }
 
                 

@@ -44,8 +44,8 @@ namespace TelsaLix.Local
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    AddonnameMappingInfo m = JsonConvert.DeserializeObject<AddonnameMappingInfo>(line);
-                    mMappingInfos[m.d] = m;
+                    AddonnameMappingInfo mapping = JsonConvert.DeserializeObject<AddonnameMappingInfo>(line);
+                    mMappingInfos[mapping.d] = mapping;
                 }
             }
         }
@@ -158,11 +158,11 @@ namespace TelsaLix.Local
             if (ii == null)
             {
                 ii = Info.DefaultInsertInfo();
-                AddonnameMappingInfo m;
-                if (mMappingInfos.TryGetValue(dirname, out m))
+                AddonnameMappingInfo mapping;
+                if (mMappingInfos.TryGetValue(dirname, out mapping))
                 {
-                    ii.name = m.w;
-                    ii.sv = m.i;
+                    ii.name = mapping.w;
+                    ii.sv = mapping.i;
                 }
                 // The time the update check compares for add-ons this program did not install.
                 ii.loctm = CheckNotMineButKnownNameFunc.GetLatestFileTime(new DirectoryInfo(fullDir));

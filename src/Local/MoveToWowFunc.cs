@@ -34,7 +34,7 @@ namespace TelsaLix.Local
 
         public override void DoInBackground(object tag)
         {
-            string sLocalAddonsDir = MainForm.GetLocalAddonsDir();
+            string localAddonsDir = MainForm.GetLocalAddonsDir();
             // 获取移动后的文件夹名字
             List<string> singleDirs = new List<string>();
             foreach (string fullDir in mFullDirs)
@@ -48,7 +48,7 @@ namespace TelsaLix.Local
             string[] beAffectedDirs = new string[singleDirs.Count];
             for (int i = 0; i < singleDirs.Count; i++)
             {
-                beAffectedDirs[i] = sLocalAddonsDir + "\\" + singleDirs[i];
+                beAffectedDirs[i] = localAddonsDir + "\\" + singleDirs[i];
             }
 
             // 保存备份的插件文件夹
@@ -77,13 +77,13 @@ namespace TelsaLix.Local
             LocalBackupAddonHelper.DeleteAddon(singleDirs);
 
             // 获取解压文件夹
-            string path = System.IO.Path.GetDirectoryName(mFullDirs[0]);
+            string unzipDir = System.IO.Path.GetDirectoryName(mFullDirs[0]);
 
 
             // 拷贝到wow 路径
-            Utils.CopyDirectory(path, sLocalAddonsDir, true);
+            Utils.CopyDirectory(unzipDir, localAddonsDir, true);
             // 删除目录下的所有文件 不然会重复提示
-            Utils.DelectDir(path, true);
+            Utils.DelectDir(unzipDir, true);
 
             // Called from the background thread, before CompletedInMain runs on the UI thread.
             mCallback.OnPreCompleted(beAffectedDirs);

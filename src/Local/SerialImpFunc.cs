@@ -68,21 +68,21 @@ namespace TelsaLix.Local
                 string addonObjsHerf = "";
                 addonObjsHerf = httpUtil.HttpUtilWrapper.GetObjHerfByWebname(di.webname);
 
-                AddonSelf ad = AddonsUntil.GetAddonDetailByWebname(di.webname);
+                AddonSelf detail = AddonsUntil.GetAddonDetailByWebname(di.webname);
                 // Copies the remote update time onto the DirInfo. UnzipAndInsertFunc later reads
                 // di.updated and writes it into the info file, so this assignment must happen
                 // before the unzip step.
-                di.updated = ad.updated;//key important
+                di.updated = detail.updated;//key important
                 webname = di.webname;
                 downloadLink = httpUtil.HttpUtilWrapper.GetCurseDownloadFromAddonObjHerf(addonObjsHerf);
             }
-            string mWowPath = MainForm.sWowPath;
+            string wowPath = MainForm.sWowPath;
             // When the game folder does not exist nothing is downloaded, and the download is
             // reported as failed.
-            if (Directory.Exists(mWowPath))
+            if (Directory.Exists(wowPath))
             {
                 //删除临时文件夹
-                string zipDir = mWowPath + "\\AddonUpdaterTemp\\" + Utils.ConvertAddonname2ZipName(webname);
+                string zipDir = wowPath + "\\AddonUpdaterTemp\\" + Utils.ConvertAddonname2ZipName(webname);
 
                 // The temporary folder for this add-on is wiped and recreated, so no files from an
                 // earlier attempt are mixed into the new archive.

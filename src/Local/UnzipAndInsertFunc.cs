@@ -83,13 +83,13 @@ namespace TelsaLix.Local
                 // share the same parent, so this is the shortest name, for example "DBM-Core"
                 // rather than "DBM-Core-Extra". On a tie the first one listed wins.
                 string mainDir = null;
-                int mLen = int.MaxValue;
+                int mainDirLength = int.MaxValue;
                 foreach (string s in dirs)
                 {
-                    if (mLen > s.Length)
+                    if (mainDirLength > s.Length)
                     {
                         mainDir = s;
-                        mLen = s.Length;
+                        mainDirLength = s.Length;
                     }
                 }
                 foreach (string s in dirs)
