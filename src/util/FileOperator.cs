@@ -25,9 +25,9 @@ namespace TelsaLix.util
         /// keeps the encoding the file was read with.
         /// </summary>
         private Encoding mFileEncoding = Encoding.Default;
-        public FileOperator(string str)//构造函数，传入一个文件路径
+        public FileOperator(string filePath)//构造函数，传入一个文件路径
         {
-            FilePath = str;
+            FilePath = filePath;
             FileInfo = new Dictionary<string, string>();
         }
 
@@ -46,18 +46,18 @@ namespace TelsaLix.util
             return LoadFile(FilePath);
         }
 
-        private bool LoadFile(string url)
+        private bool LoadFile(string path)
         {
             bool bRet = true;
             FileInfo.Clear();
-            if (!File.Exists(url))
+            if (!File.Exists(path))
             {
                 return false;
             }
-            mFileEncoding = EncodingChecker.GetType(url);
+            mFileEncoding = EncodingChecker.GetType(path);
             try
             {
-                StreamReader sr = new StreamReader(url, mFileEncoding);
+                StreamReader sr = new StreamReader(path, mFileEncoding);
                 string line;
                 int count = 0;
                 while ((line = sr.ReadLine()) != null)//读取所有行

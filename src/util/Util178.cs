@@ -12,7 +12,7 @@ namespace TelsaLix.util
         private static bool IsChineseChar(char c) => c >= 0x4e00 && c <= 0x9fbb;
         private static int GetHengGanCount(String words)
         {
-            int words_count = 0;
+            int hyphenCount = 0;
             if (words != null)
             {
                 int len = words.Length;
@@ -21,11 +21,11 @@ namespace TelsaLix.util
                     char c = words[i];
                     if (c == '-')
                     {
-                        words_count++;
+                        hyphenCount++;
                     }
                 }
             }
-            return words_count;
+            return hyphenCount;
         }
 
         /// <summary>
@@ -36,14 +36,14 @@ namespace TelsaLix.util
         {
             string chineseName = "";
             string otherName = "";
-            bool nBangin = false;
+            bool chineseStarted = false;
             foreach(char c in name)
             {
-                if (!nBangin)
+                if (!chineseStarted)
                 {
-                    nBangin = IsChineseChar(c);
+                    chineseStarted = IsChineseChar(c);
                 }
-                if (nBangin)
+                if (chineseStarted)
                 {
                     chineseName += c.ToString();
                 }
@@ -60,13 +60,13 @@ namespace TelsaLix.util
         public static bool GetWebnameFromZip(string zipname, ref string retWebname)
         {
             retWebname = "";
-            int headLine = GetHengGanCount(zipname);
-            if (headLine == 0)
+            int hyphenCount = GetHengGanCount(zipname);
+            if (hyphenCount == 0)
             {
                 return false;
             }
             retWebname = zipname.Substring(0, zipname.IndexOf('-'));
-            return (headLine <= 1);
+            return (hyphenCount <= 1);
         }
 
     }
