@@ -70,18 +70,18 @@ namespace TelsaLix.Tools
                 {
                     // Copies the nested table, braces included, as the value. It counts depth so
                     // inner "}" don't end it early, then moves i to the matching closing brace.
-                    int j = 0;//子表花括号数量统计
+                    int depth = 0;//子表花括号数量统计
                     for (int k = i; k < luatable.Length; k++)
                     {
                         value += luatable[k];
                         if (luatable[k] == '{')
                         {
-                            j++;
+                            depth++;
                         }
                         if (luatable[k] == '}')
                         {
-                            j--;
-                            if (j == 0)
+                            depth--;
+                            if (depth == 0)
                             {
                                 i = k;
                                 break;
@@ -191,7 +191,7 @@ namespace TelsaLix.Tools
             {
                 return null;
             }
-            List<string> allServerPath = new List<string>();
+            List<string> allAccountPath = new List<string>();
             try
             {
                 string[] dirs = Directory.GetDirectories(wtfPath);
@@ -199,14 +199,14 @@ namespace TelsaLix.Tools
                 {
                     if (!dir.EndsWith("SavedVariables"))
                     {
-                        allServerPath.Add(dir);
+                        allAccountPath.Add(dir);
                     }
                 }
 
             }
             catch (System.Exception)
             { }
-            return allServerPath?.ToArray();
+            return allAccountPath?.ToArray();
         }
 
         public MultiReplaceToolImp()
@@ -246,13 +246,13 @@ namespace TelsaLix.Tools
                     // and line 1 then matches.
                     bool hasPrev = i > 0;
                     bool hasNext = i < len - 1;
-                    bool bTrue = false;
-                    bTrue = i > 0 && i < len - 1 && ( mLines[i-1].Contains(srcName) || mLines[i -1].Contains(dstName) ) && mLines[i + 1].Contains(srcName);
-                    bTrue = bTrue || hasNext && mLines[i + 1].Contains(dstName);
-                    bTrue = bTrue || i == 0 && hasNext && mLines[i + 1].Contains(srcName);
-                    bTrue = bTrue || i == len - 1 && hasPrev && mLines[i - 1].Contains(srcName);
-                    bTrue = bTrue || hasPrev && mLines[i - 1].Contains(dstName);
-                    if (bTrue)
+                    bool shouldReplace = false;
+                    shouldReplace = i > 0 && i < len - 1 && ( mLines[i-1].Contains(srcName) || mLines[i -1].Contains(dstName) ) && mLines[i + 1].Contains(srcName);
+                    shouldReplace = shouldReplace || hasNext && mLines[i + 1].Contains(dstName);
+                    shouldReplace = shouldReplace || i == 0 && hasNext && mLines[i + 1].Contains(srcName);
+                    shouldReplace = shouldReplace || i == len - 1 && hasPrev && mLines[i - 1].Contains(srcName);
+                    shouldReplace = shouldReplace || hasPrev && mLines[i - 1].Contains(dstName);
+                    if (shouldReplace)
                     {
                         mLines[i] = mLines[i].Replace(srcServer, dstServer);
                     }
@@ -314,8 +314,8 @@ namespace TelsaLix.Tools
 
             treeView.BeginUpdate();
             treeView.Nodes.Clear();
-            string[] parentPath = mDirReader.GetAccountName(wtfPath);
-            foreach (string account in parentPath)
+            string[] accountPaths = mDirReader.GetAccountName(wtfPath);
+            foreach (string account in accountPaths)
             {
                 ALog.D("Get acount--- " + account);
                 TreeNode accountNode = new TreeNode(GetLastStr(account));
@@ -326,11 +326,11 @@ namespace TelsaLix.Tools
                     string[] usersInOneServer = mDirReader.GetAllUserInOneServer(server);
                     ALog.D("Get " + server + " all chars.....");
                     TreeNode serverNode = new TreeNode(GetLastStr(server));
-                    foreach (var chs in usersInOneServer)
+                    foreach (var character in usersInOneServer)
                     {
-                        ALog.D("ch---- "+chs);
-                        TreeNode comNode = new TreeNode(GetLastStr(chs));
-                        serverNode.Nodes.Add(comNode);
+                        ALog.D("ch---- "+character);
+                        TreeNode characterNode = new TreeNode(GetLastStr(character));
+                        serverNode.Nodes.Add(characterNode);
                     }
                     Print(usersInOneServer);
                     accountNode.Nodes.Add(serverNode);

@@ -49,14 +49,14 @@ namespace TelsaLix.development
         private void TestGetAllAddon()
         {
             ALog.D("path " + MainForm.sWowPath);
-            string[] fefs = Directory.GetDirectories(MainForm.sWowPath);
-            foreach (string c in fefs)
+            string[] gameDirs = Directory.GetDirectories(MainForm.sWowPath);
+            foreach (string gameDir in gameDirs)
             {
                 // Every top-level folder whose path contains "Interface" is scanned, so several
                 // game folders can add to the same list.
-                if (c.Contains("Interface"))
+                if (gameDir.Contains("Interface"))
                 {
-                    GetAddon(c + "\\Addons");
+                    GetAddon(gameDir + "\\Addons");
                 }
             }
         }
@@ -227,19 +227,19 @@ namespace TelsaLix.development
 
         private void TestGetDirInfos()
         {
-            string[] iArr = Directory.GetDirectories(MainForm.sWowPath);
-            foreach (string i in iArr)
+            string[] gameDirs = Directory.GetDirectories(MainForm.sWowPath);
+            foreach (string gameDir in gameDirs)
             {
-                if (i.Contains("Interface"))
+                if (gameDir.Contains("Interface"))
                 {
-                    string [] ddirs = Directory.GetDirectories(i + "\\Addons");
-                    foreach (string dirdir in ddirs)
+                    string [] addonDirs = Directory.GetDirectories(gameDir + "\\Addons");
+                    foreach (string addonDir in addonDirs)
                     {
                         // The "!" test and the list lookup, which holds bare names, take the
-                        // folder name of the full path dirdir.
-                        if (!Utils.GetDirName(dirdir).StartsWith("!") && !mAddonDirList.Contains(Utils.GetDirName(dirdir)))
+                        // folder name of the full path addonDir.
+                        if (!Utils.GetDirName(addonDir).StartsWith("!") && !mAddonDirList.Contains(Utils.GetDirName(addonDir)))
                         { 
-                            ALog.D(Info.ToJson(GetADirInfo(dirdir)));
+                            ALog.D(Info.ToJson(GetADirInfo(addonDir)));
                         }
                     }
                 }
@@ -281,7 +281,7 @@ namespace TelsaLix.development
                 // The dir name is everything after the last backslash; a path with no backslash
                 // gives LastIndexOf = -1 and so the whole path.
                 string dirNname = dirinfo.fullPath.Substring(dirinfo.fullPath.LastIndexOf('\\') + 1);
-                bool b = false;
+                bool found = false;
                 // 开始寻找
                 foreach (var addon in listaddonobject)
                 {
@@ -291,7 +291,7 @@ namespace TelsaLix.development
 
                         if(dirOrAddon) ALog.D("DIR:" + Info.ToJson(dirinfo));
                         if(!dirOrAddon) ALog.D("ADDON:" + Info.ToJson(addon));
-                        b = true;
+                        found = true;
                         // Removing from the list being enumerated is allowed here only because of
                         // the break right after; without it the next MoveNext would throw
                         // InvalidOperationException. Each addon object can therefore match at most
@@ -300,7 +300,7 @@ namespace TelsaLix.development
                         break; 
                     }
                 }
-                if (!b)
+                if (!found)
                 {
                     not_yet_find.Add(dirinfo);
                 }
@@ -386,16 +386,16 @@ namespace TelsaLix.development
                 if (count == 0 && listMaybe.Count > 0)
                 {
                     int minLength = listMaybe[0].d.Length;
-                    int min_1 = 0;
+                    int minIndex = 0;
                     for (int i = 1; i < listMaybe.Count; i++)
                     {
                         if (listMaybe[i].d.Length < minLength)
                         {
                             minLength = listMaybe[i].d.Length;
-                            min_1 = i;
+                            minIndex = i;
                         }
                     }
-                    listMaybe[min_1].i = false;
+                    listMaybe[minIndex].i = false;
                     b = true;
                     if (listMaybe.Count>1)
                     {
@@ -466,7 +466,7 @@ namespace TelsaLix.development
             // 7948800 seconds is 92 days (92 * 86400), so only addons updated within the last 92
             // days are downloaded. DateTime.Now is local time while the epoch is taken as UTC, so
             // the cutoff shifts by the local offset.
-            long now_time = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds) - 7948800L; // 92天前
+            long cutoffTime = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds) - 7948800L; // 92天前
 
 
             ALog.D("alreadyDownWebnames size " + alreadyDownWebnames.Count); 
@@ -494,7 +494,7 @@ namespace TelsaLix.development
                 {
                     string webname = item.Value.webname;
                     // 判断时间是否还比较近
-                    if (long.Parse(item.Value.updated) <= now_time)
+                    if (long.Parse(item.Value.updated) <= cutoffTime)
                     {
                         ALog.DAndFile("过期插件：" + webname);
                         continue;
