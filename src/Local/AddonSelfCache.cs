@@ -65,7 +65,6 @@ namespace TelsaLix.Local
             {
                 if (AddonSelfCachList.ContainsKey(webname))
                 {
-                    AddonSelf oldInfo = AddonSelfCachList[webname];
                     AddonSelfCachList[webname] = self;
                 }
                 else

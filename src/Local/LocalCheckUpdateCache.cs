@@ -277,8 +277,7 @@ namespace TelsaLix.Local
 
         public void CheckUpdateWebname(string webname, int num, IAfterCheckedWebname cb)
         {
-            CheckWebnameFunc callback = new CheckWebnameFunc(mControl, cb, webname, num);
-            mPool.AddOneWorkToThreadPool(callback, webname);
+            mPool.AddOneWorkToThreadPool(new CheckWebnameFunc(mControl, cb, webname, num), webname);
         }
         public void OnScanEnd(bool refreshLocalList)
         {
@@ -287,7 +286,6 @@ namespace TelsaLix.Local
             sLastStartCheckTs = Convert.ToInt64((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
             lock (MainForm.sLocalScanner.GetDirInfos())
             {
-                int tmp = 0;              
                 foreach (var di in MainForm.sLocalScanner.GetDirInfos())
                 {
                     MyCollection mc = new MyCollection();
@@ -301,7 +299,6 @@ namespace TelsaLix.Local
 
                         mPool.AddOneWorkToThreadPool(func, di.webname);
                         Interlocked.Increment(ref mCountAddToPool);
-                        tmp++;
                     }
                     else if(di.webname != null && di.webname.Length >= 2)
                     {
@@ -310,7 +307,6 @@ namespace TelsaLix.Local
                         CheckNotMineButKnownNameFunc func = new CheckNotMineButKnownNameFunc(mc, mControl);
                         mPool.AddOneWorkToThreadPool(func, di.webname);
                         Interlocked.Increment(ref mCountAddToPool);
-                        tmp++;
                     }
                 }
                 // IsChecking stays true for at most 20 seconds after the scan started while

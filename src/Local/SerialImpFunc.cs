@@ -57,10 +57,8 @@ namespace TelsaLix.Local
             if (mObj is AddonObject)
             {
                 AddonObject ao = (AddonObject)mObj;
-                string addonObjsHerf = "";
-                addonObjsHerf = ao.href;
                 webname = ao.webname;
-                downloadLink = httpUtil.HttpUtilWrapper.GetCurseDownloadFromAddonObjHerf(addonObjsHerf);
+                downloadLink = httpUtil.HttpUtilWrapper.GetCurseDownloadFromAddonObjHerf(ao.href);
             }
             else if (mObj is DirInfo)
             {

@@ -198,8 +198,7 @@ namespace TelsaLix.util
                     {
                         // Because loaded values keep their leading space, "## version: 1.2" is
                         // written back as "## version: 1.2".
-                        string wirte = string.Format("## {0}:{1}", key, FileInfo[key]);
-                        sw.WriteLine(wirte);
+                        sw.WriteLine(string.Format("## {0}:{1}", key, FileInfo[key]));
                     }
                 }
                 sw.Close();

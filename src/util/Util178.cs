@@ -52,8 +52,7 @@ namespace TelsaLix.util
                     otherName += c.ToString();
                 }
             }
-            string []retArr = { chineseName, otherName};
-            return retArr;
+            return new string[] { chineseName, otherName };
         }
 
         //zipname->webName
