@@ -103,7 +103,7 @@ namespace TelsaLix
                             // Line breaks become spaces before trimming, so a name split across
                             // lines keeps its words apart.
                             addon.addonname = detailsTitleNode.InnerText.Replace('\n', ' ').Replace('\r', ' ').Trim();
-                            addon.addonname = StringFormat.HtmlEntitiesEncode(addon.addonname);
+                            addon.addonname = StringFormat.HtmlEntitiesDecode(addon.addonname);
                         }
                         var detailsDownloadNode = detailsNode.SelectSingleNode(".//span[@class='has--icon count--download']");
                         if (detailsDownloadNode != null)
@@ -123,7 +123,7 @@ namespace TelsaLix
                         var description_node = detailsNode.SelectSingleNode(".//div[@class='list-item__description']");
                         if (description_node != null)
                         {
-                            addon.description = StringFormat.HtmlEntitiesEncode(description_node.SelectSingleNode(".//p").GetAttributeValue("title", ""));
+                            addon.description = StringFormat.HtmlEntitiesDecode(description_node.SelectSingleNode(".//p").GetAttributeValue("title", ""));
                         }
 
                     }
@@ -311,11 +311,11 @@ namespace TelsaLix
                     no_pic = false;
                     var img_node = figure_node.SelectSingleNode(".//img");
                     addon.src = img_node.GetAttributeValue("src", "");
-                    addon.addonname = StringFormat.HtmlEntitiesEncode(img_node.GetAttributeValue("alt", ""));
+                    addon.addonname = StringFormat.HtmlEntitiesDecode(img_node.GetAttributeValue("alt", ""));
                 }
                 var info_node = node.SelectSingleNode(".//div[@class='list-item__description']");
                 var des_info_node = info_node.SelectSingleNode(".//p");
-                addon.description = StringFormat.HtmlEntitiesEncode(des_info_node.InnerText);
+                addon.description = StringFormat.HtmlEntitiesDecode(des_info_node.InnerText);
                 var download_node = node.SelectSingleNode(".//span[@class='has--icon count--download']");
                 addon.downloaded = download_node.InnerText;
                 var date_node = node.SelectSingleNode(".//span[@class='has--icon date--updated']").SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']");
@@ -328,7 +328,7 @@ namespace TelsaLix
                 if (no_pic == true)
                 {
                     var title_node = node.SelectSingleNode(".//div[@class='list-item__details xs-mg-r-1']").SelectSingleNode(".//h2");
-                    addon.addonname = StringFormat.HtmlEntitiesEncode(title_node.InnerText.Replace("\n", "").Trim());
+                    addon.addonname = StringFormat.HtmlEntitiesDecode(title_node.InnerText.Replace("\n", "").Trim());
                     addon.src = "";
                 }
                 // Keyed by name, so a repeated name throws. GetCurseAddons catches it and returns
@@ -453,12 +453,12 @@ namespace TelsaLix
                     var detailsTitleNode = node.SelectSingleNode(".//div[@class='results-name']//a");
                     if (detailsTitleNode != null)
                     {
-                        addon.addonname = StringFormat.HtmlEntitiesEncode(detailsTitleNode.InnerText);
+                        addon.addonname = StringFormat.HtmlEntitiesDecode(detailsTitleNode.InnerText);
                     }
                     var description_node = node.SelectSingleNode(".//div[@class='results-summary']");
                     if (description_node != null)
                     {
-                        addon.description = StringFormat.HtmlEntitiesEncode(description_node.InnerText);
+                        addon.description = StringFormat.HtmlEntitiesDecode(description_node.InnerText);
                         addon.description = addon.description.Replace('\r', ' ');
                         addon.description = addon.description.Replace('\n', ' ');
                         addon.description = addon.description.Trim();
@@ -559,7 +559,7 @@ namespace TelsaLix
                         HtmlNode a_node = node.SelectSingleNode(".//a");
                         if (a_node != null)
                         {
-                            cate.category = StringFormat.HtmlEntitiesEncode(a_node.InnerText);
+                            cate.category = StringFormat.HtmlEntitiesDecode(a_node.InnerText);
                             string href = a_node.GetAttributeValue("href", "");
                             string relative_href = "";
                             if (href.Length > WowInterfaceBase.Length)
@@ -646,7 +646,7 @@ namespace TelsaLix
                         var img_node = preview_node.SelectSingleNode(".//img");
                         if (img_node != null)
                         {
-                            addon.src = StringFormat.HtmlEntitiesEncode(img_node.GetAttributeValue("src", ""));
+                            addon.src = StringFormat.HtmlEntitiesDecode(img_node.GetAttributeValue("src", ""));
                         }
                     }
 
@@ -662,8 +662,8 @@ namespace TelsaLix
                         var name_node = title_node.SelectSingleNode(".//a");
                         if (name_node != null)
                         {
-                            addon.href = StringFormat.HtmlEntitiesEncode(name_node.GetAttributeValue("href", ""));
-                            addon.addonname = StringFormat.HtmlEntitiesEncode(name_node.InnerText);
+                            addon.href = StringFormat.HtmlEntitiesDecode(name_node.GetAttributeValue("href", ""));
+                            addon.addonname = StringFormat.HtmlEntitiesDecode(name_node.InnerText);
                         }
                     }
 
@@ -745,7 +745,7 @@ namespace TelsaLix
                     {
                         // The download link is site-relative, so it is prefixed with the site
                         // base.
-                        addon.download_path = WowInterfaceBase + StringFormat.HtmlEntitiesEncode(download_node.SelectSingleNode(".//a").GetAttributeValue("href", ""));
+                        addon.download_path = WowInterfaceBase + StringFormat.HtmlEntitiesDecode(download_node.SelectSingleNode(".//a").GetAttributeValue("href", ""));
                     }
 
                     var author_node = rootNode.SelectSingleNode(".//div[@id='author']");
@@ -839,11 +839,11 @@ namespace TelsaLix
                 var detail_node_name = node.SelectSingleNode(".//div[@class='name-wrapper overflow-tip']//a");
                 if (detail_node_name != null)
                 {
-                    addon.addonname = StringFormat.HtmlEntitiesEncode(detail_node_name.InnerText);
+                    addon.addonname = StringFormat.HtmlEntitiesDecode(detail_node_name.InnerText);
                     addon.href = detail_node_name.GetAttributeValue("href", "");
                }
                 var description_node = node.SelectSingleNode(".//div[@class='description']//p");
-                addon.description = StringFormat.HtmlEntitiesEncode(description_node.InnerText);
+                addon.description = StringFormat.HtmlEntitiesDecode(description_node.InnerText);
                 var downloaded_node = node.SelectSingleNode(".//p[@class='e-download-count']");
                 addon.downloaded = downloaded_node.InnerText;
                 var updated_node = node.SelectSingleNode(".//abbr[@class='tip standard-date standard-datetime']");

@@ -7,7 +7,7 @@ namespace TelsaLix.httpUtil
         /// <summary>
         /// Page text keeps its entities (&amp;amp;, &amp;#39;); this turns them into the characters shown.
         /// </summary>
-        public static string HtmlEntitiesEncode(string s)
+        public static string HtmlEntitiesDecode(string s)
         {
             return WebUtility.HtmlDecode(s);
         }
