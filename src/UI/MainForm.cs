@@ -156,6 +156,10 @@ namespace TelsaLix.UI
             else
             {
                 sIsHasWowPath = true;
+                // Checks answered from the cache report back at once, invoked on the local grid,
+                // so the form's window handle and the grid's are made before the list starts.
+                CreateHandle();
+                IntPtr gridHandle = GetLocalListGrid().Handle;
                 mLocalListShower.Init();
             }
 

@@ -53,14 +53,7 @@ namespace AddonUpdater.Tests
             // of windows closed by other tests no longer count as running.
             MainForm.LocalRevertMenuStrip = null;
             typeof(LocalCheckUpdateCache).GetField("mCountAddToPool", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-            // Checks answered from the cache come back at once; they wait here until the window exists,
-            // as in the program, where it shows before any page comes back.
-            lock (typeof(AddonSelfCache).GetField("AddonSelfCachList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainForm.sAddonSelfCheckCache))
-            {
-                mForm = new MainForm();
-                mForm.Handle.ToString();
-                mForm.GetLocalListGrid().Handle.ToString();
-            }
+            mForm = new MainForm();
             mAnswer = new Timer { Interval = 100 };
             mAnswer.Tick += (s, e) =>
             {
@@ -118,6 +111,19 @@ namespace AddonUpdater.Tests
             Start(wow);
             Assert.Equal(wow, MainForm.sWowPath);
             Assert.NotNull(Row("Details"));
+        }
+
+        [Fact]
+        public void ChecksAnsweredFromTheCacheAtStartReachTheList()
+        {
+            string wow = TestEnv.NewWowDir("Details", Toc("Details"));
+            long now = (long)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+            MainForm.sAddonSelfCheckCache.Set("details", new AddonSelf { webname = "details", updated = "1", query_time = now });
+            Start(wow);
+            // The checks are answered from the cache at once, while no window is shown yet.
+            System.Threading.Thread.Sleep(2000);
+            Assert.True(WaitChecks());
+            Assert.Equal("最新", Row("Details").Status);
         }
 
         [Fact]
